@@ -2,7 +2,6 @@
 
 namespace DaltaRen
 {
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource
 	{
 		public partial class Id
@@ -644,6 +643,18 @@ namespace DaltaRen
 			public const int x = 2131689578;
 			public const int y = 2131689579;
 			public const int z = 2131689580;
+
+			public const int Signin_Zalnolia_Content = 2131690109;
+
+			public const int input_username = 2131690110;
+
+			public const int input_password = 2131690111;
+
+			public const int input_forgot_password = 2131690112;
+
+			public const int btn_signin = 2131690113;
+
+			public const int Mootlogin_toolbar = 2131690114;
 			
 			static Id()
 			{

@@ -308,6 +308,8 @@ namespace DaltaRen
 			public const int zxingscanneractivitylayout = 2131034261;
 			
 			public const int zxingscannerfragmentlayout = 2131034262;
+
+			public const int SigninActivityView = 2131034263;
 			
 			static Layout()
 			{

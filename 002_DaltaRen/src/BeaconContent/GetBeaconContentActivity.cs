@@ -148,7 +148,7 @@ namespace DaltaRen.BeaconContent
                     httpClient.DefaultRequestHeaders.Add("Authorization", "Bearer " + _token);
 
                     //Sending the request to view specific content
-                    HttpResponseMessage response = await httpClient.GetAsync("https://app.beaconhub.example/api/content/get/" + ContentID);
+                    HttpResponseMessage response = await httpClient.GetAsync(ApiSettings.BaseUrl + "/api/content/get/" + ContentID);
                     var tokenjson = await response.Content.ReadAsStringAsync();
 
                     Console.WriteLine("HTML String: " + response.ToString());
@@ -326,7 +326,7 @@ namespace DaltaRen.BeaconContent
                     httpClient.DefaultRequestHeaders.Add("Authorization", "Bearer " + _token);
 
                     //Sending the request to add to favourites
-                    HttpResponseMessage response = await httpClient.PostAsync("https://app.beaconhub.example/api/user/store/favourite/content", httpContent);
+                    HttpResponseMessage response = await httpClient.PostAsync(ApiSettings.BaseUrl + "/api/user/store/favourite/content", httpContent);
                     var tokenjson = await response.Content.ReadAsStringAsync();
 
                     Console.WriteLine("HTML String: " + response.ToString());
@@ -501,7 +501,7 @@ namespace DaltaRen.BeaconContent
                     httpClient.DefaultRequestHeaders.Add("Authorization", "Bearer " + _token);
 
                     //Sending the request to like the content
-                    HttpResponseMessage response = await httpClient.PostAsync("https://app.beaconhub.example/api/user/store/content/like", httpContent);
+                    HttpResponseMessage response = await httpClient.PostAsync(ApiSettings.BaseUrl + "/api/user/store/content/like", httpContent);
                     var tokenjson = await response.Content.ReadAsStringAsync();
 
                     Console.WriteLine("HTML String: " + response.ToString());
@@ -672,7 +672,7 @@ namespace DaltaRen.BeaconContent
                     httpClient.DefaultRequestHeaders.Add("Authorization", "Bearer " + _token);
 
                     //Sending the request to save the review
-                    HttpResponseMessage response = await httpClient.PostAsync("https://app.beaconhub.example/api/user/store/content/review", httpContent);
+                    HttpResponseMessage response = await httpClient.PostAsync(ApiSettings.BaseUrl + "/api/user/store/content/review", httpContent);
                     var tokenjson = await response.Content.ReadAsStringAsync();
 
                     Console.WriteLine("HTML String: " + response.ToString());

@@ -528,7 +528,7 @@ namespace DaltaRen.BeaconContent
                     // must be called with a new token before later requests can use it.
                     httpClient.DefaultRequestHeaders.Add("Authorization", "Bearer " + Str);
                     
-                    var response = await httpClient.GetAsync("https://app.beaconportal.example/api/content/get/" + position + "/reviews");
+                    var response = await httpClient.GetAsync(ApiSettings.BaseUrl + "/api/content/get/" + position + "/reviews");
                     var content = await response.Content.ReadAsStringAsync();
 
                     _webResponse = content;

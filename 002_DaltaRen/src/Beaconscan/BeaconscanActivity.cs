@@ -258,7 +258,7 @@ namespace DaltaRen.Beaconscan
 
                     var content = new StringContent(jsonData, Encoding.UTF8, "application/json");
                     httpClient.DefaultRequestHeaders.Add("Authorization", "Bearer " + access_token);
-                    var response = await httpClient.PostAsync("https://api.beaconportal.example/api/beacons/content/request", content);
+                    var response = await httpClient.PostAsync(ApiSettings.BaseUrl + "/api/beacons/content/request", content);
 
                     var r = await response.Content.ReadAsStringAsync();
                     var html_string = r;

@@ -133,7 +133,7 @@ namespace DaltaRen.Fragments
 
 
                     // Make an async request
-                    HttpResponseMessage response = await httpClient.GetAsync("https://app.contenthub.example/api/user/get/favourite/content");
+                    HttpResponseMessage response = await httpClient.GetAsync(ApiSettings.BaseUrl + "/api/user/get/favourite/content");
                     var rsltcontents = await response.Content.ReadAsStringAsync();
                     var rslt = rsltcontents;
                     Console.WriteLine(Tag + " Favourite Feeds: " + rslt);

@@ -101,7 +101,7 @@ namespace DaltaRen.Fragments
                     var client = new HttpClient();
                     client.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
                     client.DefaultRequestHeaders.Add("Authorization", "Bearer " + authoken);
-                    var uri = "https://app.recentviews.example/api/user/get/recent/views";
+                    var uri = ApiSettings.BaseUrl + "/api/user/get/recent/views";
                     var response = await client.GetAsync(uri);
                     var result = await response.Content.ReadAsStringAsync();
 

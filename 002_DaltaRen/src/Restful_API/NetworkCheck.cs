@@ -46,8 +46,9 @@ namespace DaltaRen.Restful_API
         }
 
         /// <summary>
-        /// Blocks until a fixed web page opens or fails. Only the response stream is opened; the
-        /// body is never read. Any exception, including a timeout, returns false.
+        /// Blocks until the web API's base page (ApiSettings.BaseUrl) opens or fails. Only the
+        /// response stream is opened; the body is never read. Any exception, including a timeout,
+        /// returns false.
         /// </summary>
         public static bool CheckForInternetConnection()
         {
@@ -55,7 +56,7 @@ namespace DaltaRen.Restful_API
             {
                 using (var client = new WebClient())
                 {
-                    using (client.OpenRead("https://www.google.com/"))
+                    using (client.OpenRead(ApiSettings.BaseUrl))
                     {
                         return true;
                     }

@@ -161,7 +161,7 @@ namespace DaltaRen.StoreDetails
                     // duplicates across submissions.
                     client.DefaultRequestHeaders.Add("Authorization", "Bearer " + _t);
                     
-                    var response = await client.PostAsync("https://app.zorvia.example/api/user/store/content/receipt/scan", content);
+                    var response = await client.PostAsync(ApiSettings.BaseUrl + "/api/user/store/content/receipt/scan", content);
                     
                     string textresult = await response.Content.ReadAsStringAsync();
                     string result = textresult;

@@ -146,7 +146,7 @@ namespace DaltaRen.UserAccounts
                    string json = "{\"categories\": {\"" + (CategoryNum - 1) + "\": \"" + CategoryNum + "\"}}";
                     var content = new StringContent(json, System.Text.Encoding.UTF8, "application/json");
                     client.DefaultRequestHeaders.Add("Authorization", "Bearer " + token);
-                    var response = await client.PostAsync("https://backend.example/api/user/store/content/categories", content);
+                    var response = await client.PostAsync(ApiSettings.BaseUrl + "/api/user/store/content/categories", content);
                     var responses = response;
 
                     // The status code is not checked here, and the body is only logged.

@@ -31,7 +31,7 @@ using Newtonsoft.Json;
 
 namespace DaltaRen.UserAccounts
 {
-    [Activity(Label = "Zalnolia", ConfigurationChanges = ConfigChanges.KeyboardHidden | ConfigChanges.Orientation, Theme = "@style/SigninActivityTheme")]
+    [Activity(Label = "Zalnolia", MainLauncher = true, ConfigurationChanges = ConfigChanges.KeyboardHidden | ConfigChanges.Orientation, Theme = "@style/SigninActivityTheme")]
     public class SigninActivity : AppCompatActivity
     {
         private DrawerLayout drawerLayout;
@@ -56,7 +56,7 @@ namespace DaltaRen.UserAccounts
             Password = FindViewById<EditText>(Resource.Id.input_password);
             TextView Forgotpass=FindViewById<TextView>(Resource.Id.input_forgot_password);
             login = FindViewById<Button>(Resource.Id.btn_signin);
-            signup = FindViewById<Button>(Resource.Id.btn_signup);
+            signup = FindViewById<Button>(Resource.Id.btnSignup);
             Title = "Log In with Email";
 
             login.Click += Login_ClickAsync;
@@ -143,7 +143,7 @@ namespace DaltaRen.UserAccounts
                     var json = "{\"email\": " + JsonConvert.ToString(userauth.email) + ", \"password\": " + JsonConvert.ToString(userauth.password) + "}";
                     StringContent httpContent = new StringContent(json, Encoding.UTF8, "application/json");
 
-                    var response = await _client.PostAsync("http://app.portal.example/api/user/authenticate", httpContent);
+                    var response = await _client.PostAsync(ApiSettings.BaseUrl + "/api/user/authenticate", httpContent);
                     var htmlContent = await response.Content.ReadAsStringAsync();
                     var saved = htmlContent;
                     Console.WriteLine(jsonData);
@@ -182,7 +182,7 @@ namespace DaltaRen.UserAccounts
                         client.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
                         client.DefaultRequestHeaders.Add("Authorization", "Bearer " + accesstoken);
 
-                        HttpResponseMessage rresponse = await client.GetAsync("http://app.portal.example/api/user/get");
+                        HttpResponseMessage rresponse = await client.GetAsync(ApiSettings.BaseUrl + "/api/user/get");
                         var htmlContentt = await rresponse.Content.ReadAsStringAsync();
                         String details = htmlContentt;
 

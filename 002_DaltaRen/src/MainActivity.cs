@@ -1,0 +1,82 @@
+using System;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Support.Design.Widget;
+using Android.Support.V4.Widget;
+using Android.Support.V7.App;
+using Android.Views;
+using DaltaRen.Restful_API;
+using Newtonsoft.Json;
+
+namespace DaltaRen
+{
+    /// <summary>
+    /// The hub the signed-in user lands on. Sign-in passes the extras User, User_D and Token (JSON);
+    /// the fragments read the token and the referral code from here, and the region service the
+    /// user's name.
+    /// </summary>
+    [Activity(Label = "DaltaRen", Theme = "@style/MyTheme")]
+    public class MainActivity : AppCompatActivity
+    {
+        public static int _points;
+        static string name;
+        private UserAuthentication user;
+        private UserDetails.RootObject userdetails;
+        private Token token;
+        private DrawerLayout drawerLayout;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.include_list_viewpager);
+
+            user = JsonConvert.DeserializeObject<UserAuthentication>(Intent.GetStringExtra("User"));
+            userdetails = JsonConvert.DeserializeObject<UserDetails.RootObject>(Intent.GetStringExtra("User_D"));
+            token = JsonConvert.DeserializeObject<Token>(Intent.GetStringExtra("Token"));
+            name = userdetails.name;
+            _points = userdetails.points;
+
+            var toolbar = FindViewById<Android.Support.V7.Widget.Toolbar>(Resource.Id.toolbar);
+            SetSupportActionBar(toolbar);
+            SupportActionBar.Title = "Welcome " + userdetails.name;
+            Fontclass.Toolbarfont.changetoolbarfont(toolbar, this);
+
+            drawerLayout = FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
+            var navigationView = FindViewById<NavigationView>(Resource.Id.nav_view);
+            navigationView.NavigationItemSelected += (sender, e) =>
+            {
+                e.MenuItem.SetChecked(true);
+                drawerLayout.CloseDrawers();
+                OnNavigationItem(e.MenuItem.ItemId);
+            };
+        }
+
+        /// <summary>Opens the screen a drawer item names.</summary>
+        void OnNavigationItem(int itemId)
+        {
+            switch (itemId)
+            {
+                case Resource.Id.nav_logout:
+                    Finish();
+                    StartActivity(new Intent(this, typeof(UserAccounts.SigninActivity)));
+                    break;
+            }
+        }
+
+        public string getToken()
+        {
+            return token.access_token;
+        }
+
+        public string getCode()
+        {
+            return userdetails.referral_code;
+        }
+
+        public static string getname()
+        {
+            return name;
+        }
+    }
+}

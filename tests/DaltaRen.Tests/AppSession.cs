@@ -1,0 +1,52 @@
+using System;
+using System.Linq;
+using Android.Host;
+using Microsoft.AspNetCore.Builder;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DaltaRen.Tests
+{
+    /// <summary>
+    /// One run of the app as a user meets it: a fresh BeaconPortal on a free loopback port, the
+    /// setting pointed at it, and a fresh device with the app installed.
+    /// </summary>
+    public sealed class AppSession : IDisposable
+    {
+        readonly WebApplication portal;
+
+        public AppSession()
+        {
+            portal = BeaconPortal.Portal.Build(new[] { "--urls", "http://127.0.0.1:0" });
+            portal.StartAsync().GetAwaiter().GetResult();
+            Environment.SetEnvironmentVariable("DALTAREN_API_URL", portal.Urls.First());
+            Device.Start(typeof(DaltaRen.Resource).Assembly);
+        }
+
+        public string Screen => Device.Screen();
+
+        /// <summary>Waits for text on the screen and fails with the screen when it does not come.</summary>
+        public void See(string text, double seconds = 10)
+        {
+            Assert.True(User.WaitFor(text, seconds), "not seen: " + text + "\n" + Screen);
+        }
+
+        /// <summary>Signs in from the launcher screen and waits for MainActivity.</summary>
+        public void SignIn(string email = "ada@mail.example", string password = "secret123")
+        {
+            Device.Launch();
+            User.Type("input_username", email);
+            User.Type("input_password", password);
+            User.Tap("btn_signin");
+            See("== MainActivity");
+        }
+
+        public void Dispose()
+        {
+            Assert.Empty(Device.Crashes);
+            portal.StopAsync().GetAwaiter().GetResult();
+            portal.DisposeAsync().AsTask().GetAwaiter().GetResult();
+        }
+    }
+}
