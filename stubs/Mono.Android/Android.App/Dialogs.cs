@@ -82,7 +82,7 @@ namespace Android.App
         /// <summary>The dialog on the screen text: its title, message, content and buttons.</summary>
         internal virtual void Describe(StringBuilder sb)
         {
-            sb.AppendLine("dialog: " + TitleText);
+            sb.AppendLine(TitleText == null ? "dialog:" : "dialog: " + TitleText);
             if (ContentView != null) ViewTree.Describe(ContentView, sb, 1);
         }
 
