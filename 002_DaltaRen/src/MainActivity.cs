@@ -61,7 +61,42 @@ namespace DaltaRen
                     Finish();
                     StartActivity(new Intent(this, typeof(UserAccounts.SigninActivity)));
                     break;
+                case Resource.Id.nav_contentlist:
+                    System.Threading.ThreadPool.QueueUserWorkItem(o => opencontentcategories());
+                    break;
             }
+        }
+
+        /// <summary>Loads the content categories and opens the list to choose from.</summary>
+        private async void opencontentcategories()
+        {
+            if (NetworkCheck.IsInternet() && NetworkCheck.CheckForInternetConnection())
+            {
+                var client = new System.Net.Http.HttpClient();
+                client.DefaultRequestHeaders.Add("Authorization", "Bearer " + token.access_token);
+                var response = await client.GetAsync(ApiSettings.BaseUrl + "/api/content/categories");
+                var categories = await response.Content.ReadAsStringAsync();
+                if (!categories.Contains("error"))
+                {
+                    RunOnUiThread(() =>
+                    {
+                        var intent = new Intent(this, typeof(UserAccounts.ContentCategoryListActivity));
+                        intent.PutExtra("List_Content", categories);
+                        intent.PutExtra("Token", JsonConvert.SerializeObject(token));
+                        StartActivity(intent);
+                    });
+                    return;
+                }
+            }
+            RunOnUiThread(() =>
+            {
+                var alert = new Android.Support.V7.App.AlertDialog.Builder(this).Create();
+                alert.SetTitle("Error");
+                alert.SetMessage("Could not load the content categories. Please check internet connection");
+                alert.SetIcon(Resource.Drawable.warning);
+                alert.SetButton((int)DialogButtonType.Positive, "OK", (o, args) => { });
+                alert.Show();
+            });
         }
 
         public string getToken()

@@ -656,6 +656,16 @@ namespace DaltaRen
 
 			public const int Mootlogin_toolbar = 2131690114;
 			
+			public const int NearbyBeaconContentListImageView = 2131690115;
+			
+			public const int NearbyBeaconContentListScanTextView = 2131690116;
+			
+			public const int ContentcategoryselectionRecyclerView = 2131690117;
+			
+			public const int Content_Category = 2131690118;
+			
+			public const int Content_category_checkbox = 2131690119;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

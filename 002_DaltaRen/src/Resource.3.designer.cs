@@ -311,6 +311,10 @@ namespace DaltaRen
 
 			public const int SigninActivityView = 2131034263;
 			
+			public const int content_categorylistcontent = 2131034264;
+			
+			public const int content_selectcategories = 2131034265;
+			
 			static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -1,0 +1,108 @@
+using System;
+using System.Linq;
+using System.Net.Http;
+using Android.Content;
+using Android.Host;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace DaltaRen.Tests
+{
+    public class ContentCategoryTests
+    {
+        /// <summary>The names of the categories the portal holds for the signed-in user.</summary>
+        static string[] Stored()
+        {
+            var main = Device.Ui.Invoke(() => Device.Stack.OfType<MainActivity>().Single());
+            using var client = new HttpClient();
+            client.DefaultRequestHeaders.Add("Authorization", "Bearer " + main.getToken());
+            var body = client.GetStringAsync(Environment.GetEnvironmentVariable("DALTAREN_API_URL") + "/api/user/get/content/categories").Result;
+            return JArray.Parse(body).Select(c => (string)c["content_category_name"]).ToArray();
+        }
+
+        static void OpenCategories(AppSession app)
+        {
+            User.Menu("nav_contentlist");
+            app.See("== ContentCategoryListActivity");
+        }
+
+        [Fact]
+        public void CheckingTwoCategoriesStoresEachShowsSuccessAndRemovesTheRows()
+        {
+            using var app = new AppSession();
+            app.SignIn("alan@mail.example", "enigma42");
+            OpenCategories(app);
+            app.See("[Content_Category] TextView \"Fashion\"");
+            app.See("[Content_Category] TextView \"Travel\"");
+            Assert.DoesNotContain("NearbyBeaconContentListScanTextView", app.Screen);
+
+            User.Tap("Content_category_checkbox", 1);
+            app.See("We have successfully stored your content interests");
+            Assert.Contains("[title_text] TextView \"Success\"", app.Screen);
+            Assert.DoesNotContain("Fashion", app.Screen);
+            User.Button("OK");
+            Assert.DoesNotContain("Success", app.Screen);
+
+            // Electronics is the second row now.
+            User.Tap("Content_category_checkbox", 2);
+            app.See("We have successfully stored your content interests");
+            Assert.DoesNotContain("Electronics", app.Screen);
+            User.Button("OK");
+            Assert.Contains("\"Food and Drinks\"", app.Screen);
+            Assert.Contains("\"Travel\"", app.Screen);
+            Assert.Equal(new[] { "Fashion", "Electronics" }, Stored());
+        }
+
+        [Fact]
+        public void OfflineTheDrawerItemAndACheckShowTheAlertAndTheRowStillLeaves()
+        {
+            using var app = new AppSession();
+            app.SignIn("alan@mail.example", "enigma42");
+            Device.Network = false;
+            User.Menu("nav_contentlist");
+            app.See("Could not load the content categories. Please check internet connection");
+            User.Button("OK");
+            Assert.IsType<MainActivity>(Device.Top);
+
+            Device.Network = true;
+            OpenCategories(app);
+            Device.Network = false;
+            User.Tap("Content_category_checkbox", 1);
+            app.See("Please check internet connection");
+            Assert.DoesNotContain("Fashion", app.Screen);
+            Assert.DoesNotContain("Success", app.Screen);
+            Device.Network = true;
+            Assert.Empty(Stored());
+        }
+
+        [Fact]
+        public void WithNoCategoriesOrWhenTheLastRowLeavesTheEmptyImageAndTextShow()
+        {
+            using var app = new AppSession();
+            app.SignIn("alan@mail.example", "enigma42");
+            var token = Device.Ui.Invoke(() => Device.Top.Intent.GetStringExtra("Token"));
+            Intent List(string categories)
+            {
+                var intent = new Intent(Device.Application, typeof(UserAccounts.ContentCategoryListActivity));
+                intent.PutExtra("List_Content", categories);
+                intent.PutExtra("Token", token);
+                return intent;
+            }
+
+            Device.Launch(List("[]"));
+            app.See("[NearbyBeaconContentListScanTextView] TextView");
+            Assert.Contains("[NearbyBeaconContentListImageView] ImageView", app.Screen);
+            User.Back();
+
+            Device.Launch(List("[{\"id\": 4, \"content_category_name\": \"Travel\", \"content_category_description\": \"Bags, luggage and trips\"}]"));
+            app.See("\"Travel\"");
+            Assert.DoesNotContain("NearbyBeaconContentListScanTextView", app.Screen);
+            User.Tap("Content_category_checkbox");
+            app.See("We have successfully stored your content interests");
+            Assert.DoesNotContain("\"Travel\"", app.Screen);
+            Assert.Contains("[NearbyBeaconContentListImageView] ImageView", app.Screen);
+            Assert.Contains("[NearbyBeaconContentListScanTextView] TextView", app.Screen);
+            Assert.Equal(new[] { "Travel" }, Stored());
+        }
+    }
+}
