@@ -40,7 +40,7 @@ namespace Android.Widget
             if (h != null) Hint = AppResources.Text(h);
         }
 
-        internal override string ScreenText => Text.Length == 0 && Hint != null ? null : Text;
+        internal override string ScreenText => Text.Length == 0 ? null : Text;
 
         internal override IEnumerable<string> Marks
         {
