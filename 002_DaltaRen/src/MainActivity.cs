@@ -50,6 +50,9 @@ namespace DaltaRen
                 drawerLayout.CloseDrawers();
                 OnNavigationItem(e.MenuItem.ItemId);
             };
+
+            // The region service welcomes the user near the store's beacons.
+            StartService(new Intent(this, typeof(Services.RangeNootifier)));
         }
 
         /// <summary>Opens the screen a drawer item names.</summary>
@@ -57,6 +60,16 @@ namespace DaltaRen
         {
             switch (itemId)
             {
+                case Resource.Id.nav_beacondiscovery:
+                    var beaconscan = new Intent(this, typeof(Beaconscan.BeaconscanActivity));
+                    beaconscan.PutExtra("Token", JsonConvert.SerializeObject(token));
+                    StartActivity(beaconscan);
+                    break;
+                case Resource.Id.nav_nearby:
+                    var eddystone = new Intent(this, typeof(Beaconscan.EddystoneActivity));
+                    eddystone.PutExtra("Token", JsonConvert.SerializeObject(token));
+                    StartActivity(eddystone);
+                    break;
                 case Resource.Id.nav_logout:
                     Finish();
                     StartActivity(new Intent(this, typeof(UserAccounts.SigninActivity)));

@@ -656,6 +656,112 @@ namespace DaltaRen
 
 			public const int Mootlogin_toolbar = 2131690114;
 			
+			public const int EddystoneData = 2131690115;
+			
+			public const int anim_toolbar = 2131690116;
+			
+			public const int beacon_content_button = 2131690117;
+			
+			public const int beacondistancebutton = 2131690118;
+			
+			public const int beaconnotificationbutton = 2131690119;
+			
+			public const int beaconscanbutton = 2131690120;
+			
+			public const int content_button = 2131690121;
+			
+			public const int content_highlight = 2131690122;
+			
+			public const int content_image = 2131690123;
+			
+			public const int content_like = 2131690124;
+			
+			public const int content_rating = 2131690125;
+			
+			public const int content_share = 2131690126;
+			
+			public const int content_title = 2131690127;
+			
+			public const int content_video = 2131690128;
+			
+			public const int content_videobody = 2131690129;
+			
+			public const int content_videoplay = 2131690130;
+			
+			public const int content_videotitle = 2131690131;
+			
+			public const int content_videourl = 2131690132;
+			
+			public const int eMacAddress = 2131690133;
+			
+			public const int e_distance = 2131690134;
+			
+			public const int e_measured_power = 2131690135;
+			
+			public const int e_rssi = 2131690136;
+			
+			public const int e_url = 2131690137;
+			
+			public const int eddystoneBeaconitems = 2131690138;
+			
+			public const int eddystone_menu_refresh = 2131690139;
+			
+			public const int eddystone_menu_stop = 2131690140;
+			
+			public const int mtoolBarview = 2131690141;
+			
+			public const int mtvsubhead11 = 2131690142;
+			
+			public const int mtvsubhead33 = 2131690143;
+			
+			public const int navigationdrawer = 2131690144;
+			
+			public const int nearbybeaconcontentlistimage = 2131690145;
+			
+			public const int nearbybeaconcontentlistscan = 2131690146;
+			
+			public const int nearbybeaconimage = 2131690147;
+			
+			public const int nearbybeaconname = 2131690148;
+			
+			public const int nearbybeaconscan = 2131690149;
+			
+			public const int nearbyeddystonebeaconimage = 2131690150;
+			
+			public const int nearbyeddystonebeaconscan = 2131690151;
+			
+			public const int nearbyeddystonescan = 2131690152;
+			
+			public const int nearbylistrecyclerView = 2131690153;
+			
+			public const int progress = 2131690154;
+			
+			public const int rating_status = 2131690155;
+			
+			public const int recyclerView = 2131690156;
+			
+			public const int see_all_reviews = 2131690157;
+			
+			public const int video_highlight = 2131690158;
+			
+			public const int video_like = 2131690159;
+			
+			public const int video_rating = 2131690160;
+			
+			public const int video_ratingstatus = 2131690161;
+			
+			public const int video_reviewbody = 2131690162;
+			
+			public const int video_reviewtitle = 2131690163;
+			
+			public const int video_seeallreviews = 2131690164;
+			
+			public const int video_share = 2131690165;
+			
+			public const int video_submitreview = 2131690166;
+			
+			public const int visitebeacon = 2131690167;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -311,6 +311,20 @@ namespace DaltaRen
 
 			public const int SigninActivityView = 2131034263;
 			
+			public const int activity_nearby_beacons = 2131034264;
+			
+			public const int beacon_content_items = 2131034265;
+			
+			public const int beacon_content_video_items = 2131034266;
+			
+			public const int errordialog = 2131034267;
+			
+			public const int mainbeaconscan = 2131034268;
+			
+			public const int nearbybeaconiteminfo = 2131034269;
+			
+			public const int progress = 2131034270;
+			
 			static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -330,6 +344,10 @@ namespace DaltaRen
 			public const int scan_menu = 2131820546;
 			
 			public const int store_menu = 2131820547;
+			
+			public const int beaconscan = 2131820548;
+			
+			public const int eddystone = 2131820549;
 			
 			static Menu()
 			{

@@ -94,10 +94,27 @@ camera TEXT | network on|off | bluetooth on|off | wait SECONDS | waitfor TEXT [S
         /// <summary>The commands of the other jobs (beacons, camera, prompts, tabs ...).</summary>
         static bool More(string command, string rest, string[] parts)
         {
+            int N(int at) => int.Parse(parts[at], CultureInfo.InvariantCulture);
             switch (command)
             {
                 case "swipe":
                     Device.Ui.Invoke(() => ((Android.Support.V4.Widget.SwipeRefreshLayout)User.Find(parts[0])).Swipe());
+                    return true;
+                case "beacon":
+                    string Words(int at) => parts.Length > at ? parts[at].Replace('_', ' ') : null;
+                    Radio.Beacon(parts[0], N(1), N(2), parts[3], N(4), N(5), Words(6), Words(7));
+                    return true;
+                case "eddystone":
+                    Radio.Eddystone(parts[0], parts[1], N(2), N(3));
+                    return true;
+                case "clear-beacons":
+                    Radio.Clear();
+                    return true;
+                case "allow":
+                    User.Allow();
+                    return true;
+                case "deny":
+                    User.Deny();
                     return true;
             }
             return false;

@@ -14,21 +14,13 @@ using System.Linq;
 using System.Net;
 using System.Net.Http.Headers;
 using Android.Widget;
-using Android.Support.V7.Widget.Helper;
-using DaltaRen.Maps;
-using DaltaRen.Catalogue;
-using DaltaRen.BranchLocator;
-using DaltaRen.Books;
-using DaltaRen.Profile;
-using DaltaRen.BookCases;
-using DaltaRen.Statements;
 using DaltaRen.Restful_API;
 using System.Net.Http;
 using System.IO;
-using DaltaRen.Restful_API.BeaconContentMedia;
+using static DaltaRen.Restful_API.BeaconContentMedia;
 using Square.Picasso;
 using System.Threading.Tasks;
-using DaltaRen.Restful_API.ListContentUserReviews;
+using static DaltaRen.Restful_API.ListContentUserReviews;
 using AlertDialog = Android.Support.V7.App.AlertDialog;
 
 namespace DaltaRen.BeaconContent
@@ -45,8 +37,8 @@ namespace DaltaRen.BeaconContent
         RecyclerView cRecyclerView;
         RecyclerView.LayoutManager cLayoutManager;
         public BeaconContentAdapter cAdapter;
-        Content beacon_contentmedia;
-        List<Content> beacon_contentmedialist;
+        Restful_API.BeaconContentMedia.Content beacon_contentmedia;
+        List<Restful_API.BeaconContentMedia.Content> beacon_contentmedialist;
         List<ContentMedia> badapter;
         Token token;
         int ContentID;
@@ -73,7 +65,7 @@ namespace DaltaRen.BeaconContent
             SupportActionBar.SetDisplayShowTitleEnabled(true);
             SupportActionBar.SetHomeButtonEnabled(true);
 
-            beacon_contentmedialist = JsonConvert.DeserializeObject<List<Content>>(Intent.GetStringExtra("Beacon_Content"));
+            beacon_contentmedialist = JsonConvert.DeserializeObject<List<Restful_API.BeaconContentMedia.Content>>(Intent.GetStringExtra("Beacon_Content"));
             token = JsonConvert.DeserializeObject<Token>(Intent.GetStringExtra("Token"));
 
             Console.WriteLine("Get Content: " + beacon_contentmedialist.Count().ToString());

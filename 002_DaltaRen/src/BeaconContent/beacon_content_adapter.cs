@@ -10,8 +10,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using DaltaRen.Restful_API.BeaconContentMedia;
-using DaltaRen.Restful_API.ListContentUserReviews;
+using static DaltaRen.Restful_API.BeaconContentMedia;
+using static DaltaRen.Restful_API.ListContentUserReviews;
 using Android.Support.V7.App;
 using System.Net;
 using System.Net.Http;
@@ -20,10 +20,8 @@ using Newtonsoft.Json;
 using System.IO;
 using Android.Support.V7.Widget;
 using DaltaRen.Restful_API;
-using SectionedRecyclerview.Sectionedrecyclerviewadapter;
 using Android.Content.Res;
 using Android.Support.Design.Widget;
-using DaltaRen.Fragments;
 
 namespace DaltaRen.BeaconContent
 {
@@ -56,9 +54,9 @@ namespace DaltaRen.BeaconContent
             highlight = itemView.FindViewById<CheckBox>(Resource.Id.content_highlight);
             beacon_rate = itemView.FindViewById<RatingBar>(Resource.Id.content_rating);
             beacon_rate_status = itemView.FindViewById<TextView>(Resource.Id.rating_status);
-            beacon_review_title = this.ItemView.FindViewById<TextView>(Resource.Id.review_title);
+            beacon_review_title = this.ItemView.FindViewById<TextView>(Resource.Id.reviewtitle);
             beacon_review_body = itemView.FindViewById<EditText>(Resource.Id.review_body);
-            beacon_submit_review = itemView.FindViewById<Button>(Resource.Id.submit_review);
+            beacon_submit_review = itemView.FindViewById<Button>(Resource.Id.submitreview);
             beacon_all_review = itemView.FindViewById<Button>(Resource.Id.see_all_reviews);
 
             // Reports the holder's adapter position when it is clicked, not the position at bind
@@ -147,7 +145,7 @@ namespace DaltaRen.BeaconContent
                     Button content_share = (Button)imageview.FindViewById<Button>(Resource.Id.content_share);                   
                     CheckBox content_highlight = (CheckBox)imageview.FindViewById<CheckBox>(Resource.Id.content_highlight);
                     RatingBar content_rating = (RatingBar)imageview.FindViewById<RatingBar>(Resource.Id.content_rating);
-                    Button content_submitreview = (Button)imageview.FindViewById<Button>(Resource.Id.submit_review);
+                    Button content_submitreview = (Button)imageview.FindViewById<Button>(Resource.Id.submitreview);
                     Button content_seereviews = (Button)imageview.FindViewById<Button>(Resource.Id.see_all_reviews);
 
                     // The initializer sets views that the holder constructor has already found

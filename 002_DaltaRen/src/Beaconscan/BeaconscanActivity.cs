@@ -35,11 +35,7 @@ using ZXing.Mobile;
 using Android.Support.V7.Widget;
 using EstimoteSdk.Cloud.Model;
 using Android.Util;
-using DaltaRen.Reports;
-using DaltaRen.Scankit;
-using DaltaRen.Newsfeed;
 using Android.Graphics;
-using DaltaRen.Profile;
 
 namespace DaltaRen.Beaconscan
 {
@@ -84,7 +80,7 @@ namespace DaltaRen.Beaconscan
         private RecyclerView.LayoutManager bLayoutManager;
         private BeaconRangedAdapter bAdapter;
         List<EstimoteSdk.Recognition.Packets.Beacon> beaconlist;
-        List<Content> contentlist;
+        List<Restful_API.BeaconContentMedia.Content> contentlist;
         private ImageView nearbybeaconimage;
         private TextView nearbybeaconscan;
         private Button beaconscanbutton;
@@ -98,7 +94,7 @@ namespace DaltaRen.Beaconscan
             SetContentView(Resource.Layout.mainbeaconscan);
 
             // Estimote is initialised before the scanner and beacon manager are created below.
-            Estimote.Initialize(this, GetString(Resource.String.appid), GetString(Resource.String.token));
+            Estimote.Initialize(this, GetString(Resource.String.EstimoteAppID), GetString(Resource.String.EstimoteAppToken));
 
             _findAllBeacons = new FindAllBeacons(this);
             _findAllBeacons.BeaconsFound += NewBeaconsFound;
@@ -115,7 +111,7 @@ namespace DaltaRen.Beaconscan
             Toolbarfont.changetoolbarfont(toolbar, this);
 
             drawerLayout = FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
-            navigationView = FindViewById<NavigationView>(Resource.Id.navview);
+            navigationView = FindViewById<NavigationView>(Resource.Id.nav_view);
             if (navigationView != null)
             {
                 setupDrawerContent(navigationView);
@@ -273,7 +269,7 @@ namespace DaltaRen.Beaconscan
                         this.RunOnUiThread(() =>
                         {
                             View view = LayoutInflater.Inflate(Resource.Layout.errordialog, null);
-                            var button = view.FindViewById<Button>(Resource.Id.button1);
+                            var button = view.FindViewById<Button>(Resource.Id._button1);
 
                             Android.Support.V7.App.AlertDialog.Builder dialogBuilder = new Android.Support.V7.App.AlertDialog.Builder(this);
                             dialogBuilder.SetView(view);
@@ -294,7 +290,7 @@ namespace DaltaRen.Beaconscan
                     }
 
                     // To get Beacon Content
-                    contentlist = new List<Content>();
+                    contentlist = new List<Restful_API.BeaconContentMedia.Content>();
                     var content_json = JsonConvert.DeserializeObject<RootObject>(html_string);
                     foreach (var x in content_json.content)
                     {

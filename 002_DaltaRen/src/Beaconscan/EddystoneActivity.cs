@@ -58,7 +58,7 @@ namespace DaltaRen.Beaconscan
 		protected override void OnCreate(Bundle savedInstanceState)
 		{
 			base.OnCreate(savedInstanceState);
-			SetContentView(Resource.Layout.EddystoneDevice);
+			SetContentView(Resource.Layout.eddystonedevice);
 
 			nearbyeddystonebeaconimage = FindViewById<ImageView>(Resource.Id.nearbyeddystonebeaconimage);
 			nearbyeddystonebeaconscan = FindViewById<TextView>(Resource.Id.nearbyeddystonebeaconscan);
@@ -146,7 +146,7 @@ namespace DaltaRen.Beaconscan
 			SupportActionBar.SetHomeButtonEnabled(true);
 			// Set up the navigation drawer.
 
-			drawerLayout = FindViewById<DrawerLayout>(Resource.Id.drawerLayout);
+			drawerLayout = FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
 
 			navigationView = FindViewById<NavigationView>(Resource.Id.navigationdrawer);
 			if (navigationView != null)
@@ -342,7 +342,7 @@ namespace DaltaRen.Beaconscan
 
 		public EddystoneBeaconViewHolder(View itemView, Action<int> listener) : base(itemView)
 		{
-			eBeacon_Image = itemView.FindViewById<ImageView>(Resource.Id.eddystonebeaconimage);
+			eBeacon_Image = itemView.FindViewById<ImageView>(Resource.Id.eddystone_beacon_image);
 			_emacTextView = itemView.FindViewById<TextView>(Resource.Id.eMacAddress);
 			_emeasuredPowerTextView = itemView.FindViewById<TextView>(Resource.Id.e_measured_power);
 			_erssiTextView = itemView.FindViewById<TextView>(Resource.Id.e_rssi);
@@ -384,7 +384,7 @@ namespace DaltaRen.Beaconscan
 
 		public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
 		{
-			View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.DeviceItem, parent, false);
+			View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.device_item, parent, false);
 			var Visit_Website = itemView.FindViewById<Button>(Resource.Id.visitebeacon);
 			var vh = new EddystoneBeaconViewHolder(itemView, OnClick) { Visit_Website = Visit_Website };
 			Android.Util.Log.Wtf(Tag, "onCreateViewHolder: ");
@@ -481,7 +481,7 @@ namespace DaltaRen.Beaconscan
 			// another FindViewById.
 			if (convertView == null)
 			{
-				convertView = _inflater.Inflate(Resource.Layout.DeviceItem, null);
+				convertView = _inflater.Inflate(Resource.Layout.device_item, null);
 				holder = new DeviceItemViewHolder(convertView);
 				convertView.Tag = holder;
 			}

@@ -13,9 +13,7 @@ using EstimoteSdk.Service;
 using Java.Util.Concurrent;
 using DaltaRen.Services;
 using Newtonsoft.Json;
-using Battery = EstimoteSdk.Common.Config.Battery;
 using Color = Android.Graphics.Color;
-using Region = EstimoteSdk.Observation.Region.Region;
 
 namespace DaltaRen.Services
 {
@@ -42,7 +40,7 @@ namespace DaltaRen.Services
         {
             base.OnCreate();
             // Estimote has to be initialised before the BeaconManager is created.
-            Estimote.Initialize(this.ApplicationContext, GetString(Resource.String.estimote_app_id), GetString(Resource.String.estimote_app_token));
+            Estimote.Initialize(this.ApplicationContext, GetString(Resource.String.EstimoteAppID), GetString(Resource.String.EstimoteAppToken));
             _notificationManager = (NotificationManager)this.GetSystemService(Context.NotificationService);
             _region = new BeaconRegion("rid", "B9407F30-F5F8-466E-AFF9-25556B57FE6D");
             // OnServiceReady starts monitoring every region in this list.

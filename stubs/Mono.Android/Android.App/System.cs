@@ -14,6 +14,7 @@ namespace Android.Host
             {
                 case Context.ConnectivityService: return new Android.Net.ConnectivityManager();
                 case Context.LayoutInflaterService: return new Android.Views.LayoutInflater(context);
+                case Context.NotificationService: return Android.App.NotificationManager.Current;
             }
             return MoreServices(name, context);
         }
