@@ -656,6 +656,32 @@ namespace DaltaRen
 
 			public const int Mootlogin_toolbar = 2131690114;
 			
+			public const int amt = 2131690115;
+			
+			public const int moots = 2131690116;
+			
+			public const int grouptitle = 2131690117;
+			
+			public const int pointstotal = 2131690118;
+			
+			public const int footerviewtitle = 2131690119;
+			
+			public const int storeContentTitleTextView = 2131690120;
+			
+			public const int storeContentBarcodePointsTextView = 2131690121;
+			
+			public const int storeContentReceiptPointsTextView = 2131690122;
+			
+			public const int storereceiptpointsimage = 2131690123;
+			
+			public const int myButton = 2131690124;
+			
+			public const int submit = 2131690125;
+			
+			public const int menu_storemap = 2131690126;
+			
+			public const int sectionheader = 2131690127;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

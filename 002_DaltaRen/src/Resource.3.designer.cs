@@ -311,6 +311,20 @@ namespace DaltaRen
 
 			public const int SigninActivityView = 2131034263;
 			
+			public const int Store_Vendor_Layout = 2131034264;
+			
+			public const int StoreMapLayout = 2131034265;
+			
+			public const int StoreContentVideoPlayer = 2131034266;
+			
+			public const int SectionFooterLayout = 2131034267;
+			
+			public const int StoreListViewholder = 2131034268;
+			
+			public const int HeaderLayout = 2131034269;
+			
+			public const int ThumbsAnimationlayout = 2131034270;
+			
 			static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -99,6 +99,8 @@ camera TEXT | network on|off | bluetooth on|off | wait SECONDS | waitfor TEXT [S
                 case "swipe":
                     Device.Ui.Invoke(() => ((Android.Support.V4.Widget.SwipeRefreshLayout)User.Find(parts[0])).Swipe());
                     return true;
+                case "allow": User.Allow(); return true;
+                case "deny": User.Deny(); return true;
             }
             return false;
         }

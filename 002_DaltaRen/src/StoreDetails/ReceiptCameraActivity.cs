@@ -62,7 +62,7 @@ namespace DaltaRen.StoreDetails
         {
             base.OnCreate(savedInstanceState);
 
-            SetContentView(Resource.Layout.ReceiptCameraLayout);
+            SetContentView(Resource.Layout.receiptcameralayout);
             this.RequestedOrientation = ScreenOrientation.Portrait;
 
             var toolbar = FindViewById<Android.Support.V7.Widget.Toolbar>(Resource.Id.toolbar);
@@ -78,7 +78,7 @@ namespace DaltaRen.StoreDetails
             
                 Button button = FindViewById<Button>(Resource.Id.myButton);
                 Button submit = FindViewById<Button>(Resource.Id.submit);
-                _productname = FindViewById<TextView>(Resource.Id.productName);
+                _productname = FindViewById<TextView>(Resource.Id.productname);
                 _imageView = FindViewById<ImageView>(Resource.Id.imageView1);
                 button.Click += Button_Click;
                 submit.Click += Submit_Click;

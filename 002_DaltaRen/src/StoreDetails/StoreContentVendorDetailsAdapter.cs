@@ -10,7 +10,6 @@ using Java.Lang;
 using Java.Util;
 using DaltaRen.Restful_API.Viewvendorprofile;
 using DaltaRen.StoreDetails;
-using Org.Json;
 using SectionedRecyclerview.Droid;
 using Square.Picasso;
 using System;
@@ -31,7 +30,7 @@ namespace DaltaRen.StoreDetails
         /// Overwritten on every item bind, so it holds the last bound item, not the tapped one.
         /// OnClick looks items up by position instead.
         /// </summary>
-        public Content vendorcontent;
+        public DaltaRen.Restful_API.Viewvendorprofile.Content vendorcontent;
         public RootObject vendorprofile;
         private Context context;
 
@@ -44,10 +43,10 @@ namespace DaltaRen.StoreDetails
         /// Keys are the section titles shown in headers. Each value lists that section's items in
         /// display order.
         /// </summary>
-        private Dictionary<string, List<Content>> vendorcontentList { get; set; }
+        private Dictionary<string, List<DaltaRen.Restful_API.Viewvendorprofile.Content>> vendorcontentList { get; set; }
 
 
-        public StoreContentVendorDetailsAdapter(RootObject _vendorprofile, Dictionary<string, List<Content>> _vendorcontentlist, Context _context)
+        public StoreContentVendorDetailsAdapter(RootObject _vendorprofile, Dictionary<string, List<DaltaRen.Restful_API.Viewvendorprofile.Content>> _vendorcontentlist, Context _context)
         {
             this.vendorprofile = _vendorprofile;
             this.vendorcontentList = _vendorcontentlist;
@@ -89,7 +88,7 @@ namespace DaltaRen.StoreDetails
             shv.MootsCount.Visibility = ViewStates.Gone;
             // Adds barcode and receipt points over the whole section. For items worth 10+5 and
             // 20+0 the header reads "35 Moots".
-            shv.points_total.Text = $"{items.Value.Sum(x => x.vendor_barcode_points + x.vendor_receipt_points)} Moots";
+            shv.points_total.Text = $"{items.Value.Sum(x => (x.vendor_barcode_points ?? 0) + (x.vendor_receipt_points ?? 0))} Moots";
 
         }
 
@@ -97,7 +96,7 @@ namespace DaltaRen.StoreDetails
         {
             var shv = holder as SectionViewHolder;
 
-            this.vendorcontent = this.vendorcontentList.ElementAt<KeyValuePair<string, List<Content>>>(section).Value[relativePosition];
+            this.vendorcontent = this.vendorcontentList.ElementAt<KeyValuePair<string, List<DaltaRen.Restful_API.Viewvendorprofile.Content>>>(section).Value[relativePosition];
 
             // Every media entry loads into the same ImageView. Picasso cancels the earlier request
             // for a target, so the last URL wins. With no media the image view keeps whatever it
@@ -200,9 +199,9 @@ namespace DaltaRen.StoreDetails
                 this.HeaderGroupName = itemView.FindViewById<TextView>(Resource.Id.grouptitle);
                 this.MootsCount = itemView.FindViewById<TextView>(Resource.Id.moots);
                 this.points_total = itemView.FindViewById<TextView>(Resource.Id.pointstotal);
-                this.Caret = itemView.FindViewById<ImageView>(Resource.Id.Caret);
+                this.Caret = itemView.FindViewById<ImageView>(Resource.Id.caret);
                 this.footername = itemView.FindViewById<TextView>(Resource.Id.footerviewtitle);
-                this.storecontentimage = itemView.FindViewById<ImageView>(Resource.Id.storeContentImageView);
+                this.storecontentimage = itemView.FindViewById<ImageView>(Resource.Id.storecontentimageView);
                 this.storecontenttitle = itemView.FindViewById<TextView>(Resource.Id.storeContentTitleTextView);
                 this.storebarcodepoints = itemView.FindViewById<TextView>(Resource.Id.storeContentBarcodePointsTextView);
                 this.storereceiptpoints = itemView.FindViewById<TextView>(Resource.Id.storeContentReceiptPointsTextView);

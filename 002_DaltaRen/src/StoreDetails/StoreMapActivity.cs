@@ -7,11 +7,9 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Android.Locations;
 using Android.Gms.Maps.Model;
 using Android.Gms.Maps;
 using Android.Support.V7.App;
-using Android.Views.InputMethods;
 using DaltaRen.Fontclass;
 
 namespace DaltaRen.StoreDetails
@@ -78,7 +76,7 @@ namespace DaltaRen.StoreDetails
             if (google == null){
                 // The layout's google_map must be a framework MapFragment, or FindFragmentById
                 // returns null and this throws.
-                FragmentManager.FindFragmentById<MapFragment>(Resource.Id.google_map).GetMapAsync(this);
+                FragmentManager.FindFragmentById<MapFragment>(Resource.Id.googlemap).GetMapAsync(this);
             }           
         }
 

@@ -55,7 +55,7 @@ namespace DaltaRen.StoreDetails
             content_name = Intent.GetStringExtra("Title");
             Title = content_name;
 
-            videoView = FindViewById<VideoView>(Resource.Id.videoView);
+            videoView = FindViewById<VideoView>(Resource.Id.VideoView);
 
             progressDialog = new SweetAlertDialog(this, SweetAlertDialog.ProgressType);
             progressDialog.SetTitleText("Loading Video Content");

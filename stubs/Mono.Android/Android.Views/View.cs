@@ -156,7 +156,8 @@ namespace Android.Views
                 if (includeId != 0) included.Id = includeId;
                 return included;
             }
-            if (e.Name.LocalName == "merge" || e.Name.LocalName == "fragment") throw new NotSupportedException(e.Name.LocalName);
+            if (e.Name.LocalName == "fragment") return BuildFragment(e);
+            if (e.Name.LocalName == "merge") throw new NotSupportedException(e.Name.LocalName);
             var type = ViewTree.TypeOf(e.Name.LocalName);
             var view = (View)Activator.CreateInstance(type, context);
             view.Id = AppResources.RefId((string)e.Attribute(AppResources.AndroidNs + "id"));

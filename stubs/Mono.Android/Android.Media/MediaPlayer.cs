@@ -1,0 +1,32 @@
+// Stand-in of Android.Media.MediaPlayer: the player behind a VideoView. It is prepared from a URI
+// after a short buffering wait on the UI thread (the device has no outside network, so the URI
+// itself stands for the stream), then tells its prepared listener; Start plays.
+using Android.Host;
+
+namespace Android.Media
+{
+    public partial class MediaPlayer : Java.Lang.Object
+    {
+        /// <summary>How long buffering takes before the player is prepared.</summary>
+        internal const int BufferingMillis = 400;
+
+        internal MediaPlayer(Android.Net.Uri source) { Source = source; }
+
+        internal Android.Net.Uri Source { get; }
+        internal bool Prepared { get; private set; }
+        internal bool IsPlaying { get; private set; }
+
+        /// <summary>Buffers, then runs onPrepared on the UI thread.</summary>
+        internal void PrepareAsync(System.Action onPrepared)
+        {
+            Device.Ui.EnqueueDelayed(() => { Prepared = true; onPrepared(); }, BufferingMillis);
+        }
+
+        public void Start() { if (Prepared) IsPlaying = true; }
+
+        public partial interface IOnPreparedListener : Android.Runtime.IJavaObject
+        {
+            void OnPrepared(MediaPlayer mp);
+        }
+    }
+}
