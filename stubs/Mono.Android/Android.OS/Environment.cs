@@ -1,5 +1,6 @@
 // Stand-in of Android.OS.Environment: the device's shared storage. Each device (Device.Start) gets
-// a fresh, empty storage folder under this machine's temporary folder.
+// a fresh, empty storage folder under this machine's temporary folder, removed when the next
+// device starts or the process ends.
 using System.IO;
 using Android.Host;
 
@@ -30,7 +31,8 @@ namespace Android.Host
                 {
                     if (storageRoot == null || storageOwner != Ui)
                     {
-                        if (storageRoot != null) try { Directory.Delete(storageRoot, true); } catch (IOException) { }
+                        if (storageRoot == null) global::System.AppDomain.CurrentDomain.ProcessExit += (s, e) => DeleteStorage();
+                        DeleteStorage();
                         storageOwner = Ui;
                         storageRoot = Path.Combine(Path.GetTempPath(), "daltaren-device-" + global::System.Guid.NewGuid().ToString("N"));
                     }
@@ -39,6 +41,12 @@ namespace Android.Host
                     return sdcard;
                 }
             }
+        }
+
+        static void DeleteStorage()
+        {
+            lock (storageGate)
+                if (storageRoot != null) try { Directory.Delete(storageRoot, true); } catch (IOException) { }
         }
     }
 }
