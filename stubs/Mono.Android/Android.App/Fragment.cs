@@ -11,7 +11,7 @@ namespace Android.App
     public partial class Fragment : Java.Lang.Object
     {
         public int Id { get; internal set; }
-        public View View { get; internal set; }
+        internal View View { get; set; }
 
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
     }

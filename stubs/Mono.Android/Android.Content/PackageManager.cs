@@ -12,18 +12,13 @@ namespace Android.Content.PM
         public IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags)
         {
             var found = new List<ResolveInfo>();
-            if (intent.Component != null) found.Add(new ResolveInfo(intent.Component.FullName));
-            else if (intent.Action != null && Device.SystemApps.TryGetValue(intent.Action, out var app)) found.Add(new ResolveInfo(app));
+            if (intent.Component != null) found.Add(new ResolveInfo());
+            else if (intent.Action != null && Device.SystemApps.TryGetValue(intent.Action, out _)) found.Add(new ResolveInfo());
             return found;
         }
     }
 
-    public partial class ResolveInfo : Java.Lang.Object
-    {
-        internal ResolveInfo(string name) { Name = name; }
-        internal string Name { get; }
-        public override string ToString() => "ResolveInfo{" + Name + "}";
-    }
+    public partial class ResolveInfo : Java.Lang.Object { }
 }
 
 namespace Android.Content

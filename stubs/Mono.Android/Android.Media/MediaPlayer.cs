@@ -22,7 +22,7 @@ namespace Android.Media
             Device.Ui.EnqueueDelayed(() => { Prepared = true; onPrepared(); }, BufferingMillis);
         }
 
-        public void Start() { if (Prepared) IsPlaying = true; }
+        internal void Start() { if (Prepared) IsPlaying = true; }
 
         public partial interface IOnPreparedListener : Android.Runtime.IJavaObject
         {

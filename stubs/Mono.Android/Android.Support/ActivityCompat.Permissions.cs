@@ -52,7 +52,6 @@ namespace Android.Support.V4.App
             switch (permission)
             {
                 case Android.Manifest.Permission.WriteExternalStorage:
-                case Android.Manifest.Permission.ReadExternalStorage:
                     return "access photos, media, and files on your device";
                 default:
                     return "use " + permission;
@@ -75,7 +74,6 @@ namespace Android
     {
         public static partial class Permission
         {
-            public const string ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE";
             public const string WriteExternalStorage = "android.permission.WRITE_EXTERNAL_STORAGE";
         }
     }

@@ -4,7 +4,6 @@ namespace Android.Util
 {
     public partial class DisplayMetrics : Java.Lang.Object
     {
-        public int WidthPixels { get; set; } = 1080;
         public int HeightPixels { get; set; } = 1920;
     }
 

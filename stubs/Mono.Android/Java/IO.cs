@@ -18,7 +18,5 @@ namespace Java.IO
             try { System.IO.Directory.CreateDirectory(Path); return true; }
             catch (System.Exception) { return false; }
         }
-
-        public override string ToString() => Path;
     }
 }
