@@ -772,6 +772,32 @@ namespace DaltaRen
 			
 			public const int visitebeacon = 2131690172;
 			
+			public const int amt = 2131690173;
+			
+			public const int moots = 2131690174;
+			
+			public const int grouptitle = 2131690175;
+			
+			public const int pointstotal = 2131690176;
+			
+			public const int footerviewtitle = 2131690177;
+			
+			public const int storeContentTitleTextView = 2131690178;
+			
+			public const int storeContentBarcodePointsTextView = 2131690179;
+			
+			public const int storeContentReceiptPointsTextView = 2131690180;
+			
+			public const int storereceiptpointsimage = 2131690181;
+			
+			public const int myButton = 2131690182;
+			
+			public const int submit = 2131690183;
+			
+			public const int menu_storemap = 2131690184;
+			
+			public const int sectionheader = 2131690185;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -329,6 +329,20 @@ namespace DaltaRen
 			
 			public const int progress = 2131034272;
 			
+			public const int Store_Vendor_Layout = 2131034273;
+			
+			public const int StoreMapLayout = 2131034274;
+			
+			public const int StoreContentVideoPlayer = 2131034275;
+			
+			public const int SectionFooterLayout = 2131034276;
+			
+			public const int StoreListViewholder = 2131034277;
+			
+			public const int HeaderLayout = 2131034278;
+			
+			public const int ThumbsAnimationlayout = 2131034279;
+			
 			static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
