@@ -3,7 +3,6 @@
 // removes it) and shows them on the screen text.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Text;
 using Android.Content;
 using Android.Host;
@@ -20,10 +19,9 @@ namespace Android.App
 
     public sealed partial class PendingIntent : Java.Lang.Object
     {
-        PendingIntent(Intent[] intents) { Intents = intents; }
-
         /// <summary>The activities the notice starts when the user opens it.</summary>
-        public Intent[] Intents { get; }
+        readonly Intent[] intents;
+        PendingIntent(Intent[] intents) { this.intents = intents; }
 
         public static PendingIntent GetActivities(Context context, int requestCode, Intent[] intents, PendingIntentFlags flags) => new PendingIntent(intents);
     }
@@ -97,9 +95,6 @@ namespace Android.App
         public void Notify(int id, Notification notification) { lock (notices) notices[id] = notification; }
 
         public void Cancel(int id) { lock (notices) notices.Remove(id); }
-
-        /// <summary>The notices shown now, by id.</summary>
-        public IReadOnlyDictionary<int, Notification> Notices { get { lock (notices) return new Dictionary<int, Notification>(notices); } }
 
         internal void Describe(StringBuilder sb)
         {

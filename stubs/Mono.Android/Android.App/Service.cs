@@ -2,7 +2,6 @@
 // names once per device (OnCreate), then hands it each start (OnStartCommand), as Android does.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Android.Content;
 using Android.Host;
 
@@ -41,9 +40,6 @@ namespace Android.Host
     {
         static UiLooper servicesOf;
         static readonly Dictionary<Type, (Android.App.Service Service, int Starts)> services = new Dictionary<Type, (Android.App.Service, int)>();
-
-        /// <summary>The services running on this device, by type.</summary>
-        public static IReadOnlyCollection<Android.App.Service> Services { get { FreshServices(); return services.Values.Select(s => s.Service).ToList(); } }
 
         static void FreshServices()
         {
