@@ -110,6 +110,9 @@ camera TEXT | network on|off | bluetooth on|off | wait SECONDS | waitfor TEXT [S
                 case "clear-beacons":
                     Radio.Clear();
                     return true;
+                case "rate":
+                    User.Rate(parts[0], float.Parse(parts[1], CultureInfo.InvariantCulture), parts.Length > 2 ? N(2) : 1);
+                    return true;
                 case "allow":
                     User.Allow();
                     return true;

@@ -324,9 +324,8 @@ namespace DaltaRen.BeaconContent
                     Console.WriteLine("HTML String: " + response.ToString());
                     Console.WriteLine("favourites: " + tokenjson);
 
-                    // This check does not return. An "error" reply therefore continues on to the
-                    // "info" check and, if that also fails to match, to the delayed success
-                    // message. The progress dialog then gets dismissed by whichever runs first.
+                    // An "error" reply stops here, before the "info" check and the delayed
+                    // success message.
                     if (tokenjson.ToString().Contains("error"))
                     {
                         AlertDialog.Builder builder = new AlertDialog.Builder(this);
@@ -344,10 +343,12 @@ namespace DaltaRen.BeaconContent
 
                         alert.SetButton((int)DialogButtonType.Positive, "OK", handler);
                         alert.Show();
+
+                        return;
                     }
 
-                    // A reply containing "info" means the item is already a favourite. This is the
-                    // only branch that returns early, so no success message is queued.
+                    // A reply containing "info" means the item is already a favourite. The branch
+                    // returns early, so no success message is queued.
                     if (tokenjson.ToString().Contains("info"))
                     {
                         AlertDialog.Builder builder = new AlertDialog.Builder(this);
@@ -499,8 +500,8 @@ namespace DaltaRen.BeaconContent
                     Console.WriteLine("HTML String: " + response.ToString());
                     Console.WriteLine("Beacon like: " + tokenjson);
 
-                    // As with favourites, an error reply does not return. If the text also lacks
-                    // "unliked", the delayed "successfully liked" message still appears.
+                    // As with favourites, an error reply stops here, so no "successfully liked"
+                    // message follows it.
                     if (tokenjson.ToString().Contains("error"))
                     {
                         AlertDialog.Builder builder = new AlertDialog.Builder(this);
@@ -518,6 +519,8 @@ namespace DaltaRen.BeaconContent
 
                         alert.SetButton((int)DialogButtonType.Positive, "OK", handler);
                         alert.Show();
+
+                        return;
                     }
 
                     // The like endpoint toggles the like state. A reply containing "unliked" means
@@ -670,8 +673,7 @@ namespace DaltaRen.BeaconContent
                     Console.WriteLine("HTML String: " + response.ToString());
                     Console.WriteLine("Admin review: " + tokenjson);
 
-                    // An error reply does not return here either, so it goes on to the same "info"
-                    // check and delayed success path as above.
+                    // An error reply stops here too, before the "info" check and the success path.
                     if (tokenjson.ToString().Contains("error"))
                     {
                         AlertDialog.Builder builder = new AlertDialog.Builder(this);
@@ -689,6 +691,8 @@ namespace DaltaRen.BeaconContent
 
                         alert.SetButton((int)DialogButtonType.Positive, "OK", handler);
                         alert.Show();
+
+                        return;
                     }
 
                     // A reply containing "info" means this user has already reviewed the item. The

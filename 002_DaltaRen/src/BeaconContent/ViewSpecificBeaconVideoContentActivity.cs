@@ -11,7 +11,7 @@ namespace DaltaRen.BeaconContent
     /// <summary>
     /// One video content of a beacon: GetBeaconContentActivity passes it as the extra
     /// ViewSpecificBeaconContent (JSON) with the Token; the screen shows its title, body, category
-    /// and the video's URL.
+    /// and plays the video of its media URL.
     /// </summary>
     [Activity(Label = "Video Content")]
     public class ViewSpecificBeaconVideoContentActivity : AppCompatActivity
@@ -35,9 +35,11 @@ namespace DaltaRen.BeaconContent
             FindViewById<TextView>(Resource.Id.content_body_textView).Text = content.content_body;
             FindViewById<TextView>(Resource.Id.content_category_name_textView).Text = content.content_category.content_category_name;
             FindViewById<TextView>(Resource.Id.content_category_description_textView).Text = content.content_category.content_category_description;
+            var videoView = FindViewById<VideoView>(Resource.Id.VideoView);
             foreach (var media in content.content_media)
             {
-                FindViewById<TextView>(Resource.Id.url).Text = media.content_media_url;
+                videoView.SetVideoURI(Android.Net.Uri.Parse(media.content_media_url));
+                videoView.Start();
             }
         }
 

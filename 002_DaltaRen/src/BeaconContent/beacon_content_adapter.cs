@@ -330,9 +330,9 @@ namespace DaltaRen.BeaconContent
                     if (!vh.beacon_all_review.HasOnClickListeners)
                         vh.beacon_all_review.Click += (sender, e) =>
                          {
-                             // Reads beacon_contentmedia when the button is clicked, not when the
-                             // view is bound, so the title comes from whichever item was bound or
-                             // clicked last.
+                             // The card's own item, as OnClick takes it: the shared field holds
+                             // whichever item was bound or clicked last.
+                             beacon_contentmedia = beacon_ContentMediaList[position];
                              var name = beacon_contentmedia.content_title;
 
                              // Opens one review request per media entry, passing the entry's
@@ -457,6 +457,7 @@ namespace DaltaRen.BeaconContent
                     {
                         videoholder.video_beacon_all_review.Click += (sender, e) =>
                         {
+                            beacon_contentmedia = beacon_ContentMediaList[position];
                             var name = beacon_contentmedia.content_title;
 
                             foreach (ContentMedia item in beacon_contentmedia.content_media)
