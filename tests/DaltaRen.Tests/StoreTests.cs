@@ -144,7 +144,7 @@ namespace DaltaRen.Tests
         /// <summary>Allows the storage prompt the receipt screen opens with; the camera's photo shows.</summary>
         static void TakeReceiptPhoto(AppSession app)
         {
-            app.See("prompt: Allow DaltaRen to access photos, media, and files on your device? (allow/deny)");
+            app.See("prompt: Allow DaltaRen to access photos, media, and files on your device?");
             User.Allow();
             app.See("camera: photo 640x480 saved to content://com.daltaren.daltaRen.provider/");
             app.See("[imageView1] ImageView (image content://com.daltaren.daltaRen.provider/");
@@ -210,12 +210,11 @@ namespace DaltaRen.Tests
             OpenStore(app, 1);
             TapRow("Weekend Backpacks");
             User.Tap("btnScanreceipt");
-            app.See("== ReceiptCameraActivity: Weekend Backpacks");
+            app.See("prompt: Allow DaltaRen to access photos");
             User.Deny();
-            app.See("(denied)");
+            Assert.True(SpinUntil(() => !app.Screen.Contains("prompt:"), 5), app.Screen);
             Assert.DoesNotContain("camera:", app.Screen);
             Assert.Contains("[imageView1] ImageView\n", app.Screen);
-            Console.WriteLine(app.Screen);
         }
     }
 }

@@ -4,10 +4,10 @@ namespace Android.Graphics
 {
     public partial class Bitmap
     {
-        internal Bitmap(int width, int height) { Width = width; Height = height; }
+        internal Bitmap(int width, int height) : this(width, height, new byte[width * height * 3]) { }
     }
 
-    public static partial class BitmapFactory
+    public partial class BitmapFactory
     {
         public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id) => new Bitmap(1, 1);
     }

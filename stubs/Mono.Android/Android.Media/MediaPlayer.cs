@@ -1,6 +1,7 @@
 // Stand-in of Android.Media.MediaPlayer: the player behind a VideoView. It is prepared from a URI
 // after a short buffering wait on the UI thread (the device has no outside network, so the URI
-// itself stands for the stream), then tells its prepared listener; Start plays.
+// itself stands for the stream), then tells its prepared listener; Start plays, at once or once
+// prepared, as a VideoView started early does.
 using Android.Host;
 
 namespace Android.Media
@@ -15,14 +16,15 @@ namespace Android.Media
         internal Android.Net.Uri Source { get; }
         internal bool Prepared { get; private set; }
         internal bool IsPlaying { get; private set; }
+        bool started;
 
         /// <summary>Buffers, then runs onPrepared on the UI thread.</summary>
         internal void PrepareAsync(System.Action onPrepared)
         {
-            Device.Ui.EnqueueDelayed(() => { Prepared = true; onPrepared(); }, BufferingMillis);
+            Device.Ui.EnqueueDelayed(() => { Prepared = true; IsPlaying = started; onPrepared(); }, BufferingMillis);
         }
 
-        internal void Start() { if (Prepared) IsPlaying = true; }
+        internal void Start() { started = true; IsPlaying = Prepared; }
 
         public partial interface IOnPreparedListener : Android.Runtime.IJavaObject
         {
