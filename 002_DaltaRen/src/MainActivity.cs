@@ -1,11 +1,14 @@
 using System;
+using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Support.Design.Widget;
+using Android.Support.V4.View;
 using Android.Support.V4.Widget;
 using Android.Support.V7.App;
 using Android.Views;
+using DaltaRen.Fragments;
 using DaltaRen.Restful_API;
 using Newtonsoft.Json;
 
@@ -42,6 +45,18 @@ namespace DaltaRen
             SupportActionBar.Title = "Welcome " + userdetails.name;
             Fontclass.Toolbarfont.changetoolbarfont(toolbar, this);
 
+            var viewPager = FindViewById<ViewPager>(Resource.Id.viewpager);
+            var adapter = new TabsAdapter(SupportFragmentManager);
+            adapter.AddFragment(new FavouriteContentFragment(), "Favourites");
+            adapter.AddFragment(new UserRecentViewsFragment(), "Recent views");
+            adapter.AddFragment(new QRcameraFragment(), "QR scan");
+            adapter.AddFragment(new AllOfferFragment(), "Offers");
+            adapter.AddFragment(new Invitefragment(), "Invite");
+            viewPager.Adapter = adapter;
+            // A tab's root may be hidden before its animation (AllOfferFragment): showing the tab makes it visible.
+            viewPager.PageSelected += (sender, e) => adapter.GetItem(e.Position).View.Visibility = ViewStates.Visible;
+            FindViewById<TabLayout>(Resource.Id.tabs).SetupWithViewPager(viewPager);
+
             drawerLayout = FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
             var navigationView = FindViewById<NavigationView>(Resource.Id.nav_view);
             navigationView.NavigationItemSelected += (sender, e) =>
@@ -77,6 +92,27 @@ namespace DaltaRen
         public static string getname()
         {
             return name;
+        }
+
+        /// <summary>The tabs: one fragment each, with its title.</summary>
+        class TabsAdapter : Android.Support.V4.App.FragmentPagerAdapter
+        {
+            readonly List<Android.Support.V4.App.Fragment> fragments = new List<Android.Support.V4.App.Fragment>();
+            readonly List<string> titles = new List<string>();
+
+            public TabsAdapter(Android.Support.V4.App.FragmentManager fm) : base(fm) { }
+
+            public void AddFragment(Android.Support.V4.App.Fragment fragment, string title)
+            {
+                fragments.Add(fragment);
+                titles.Add(title);
+            }
+
+            public override int Count => fragments.Count;
+
+            public override Android.Support.V4.App.Fragment GetItem(int position) => fragments[position];
+
+            public override Java.Lang.ICharSequence GetPageTitleFormatted(int position) => new Java.Lang.String(titles[position]);
         }
     }
 }

@@ -656,6 +656,64 @@ namespace DaltaRen
 
 			public const int Mootlogin_toolbar = 2131690114;
 			
+			public const int FavContentBody = 2131690115;
+			
+			public const int FavContentCategory = 2131690116;
+			
+			public const int FavContentDescription = 2131690117;
+			
+			public const int FavContentImage = 2131690118;
+			
+			public const int FavContenttitle = 2131690119;
+			
+			public const int campaign_end_date = 2131690120;
+			
+			public const int campaign_start_date = 2131690121;
+			
+			public const int favfeed_content_image_id = 2131690122;
+			
+			public const int favfeed_content_title_id = 2131690123;
+			
+			public const int favfeedlayout_card_view = 2131690124;
+			
+			public const int favfeedsRecyclerView = 2131690125;
+			
+			public const int favindicator = 2131690126;
+			
+			public const int favrefreshLayout = 2131690127;
+			
+			public const int flashButtonBarcode = 2131690128;
+			
+			public const int qrRecyclerView = 2131690129;
+			
+			public const int qrfeed_button = 2131690130;
+			
+			public const int qrfeed_format = 2131690131;
+			
+			public const int qrfeed_metadata = 2131690132;
+			
+			public const int qrfeed_text = 2131690133;
+			
+			public const int qrfeed_time = 2131690134;
+			
+			public const int qrfeed_type = 2131690135;
+			
+			public const int recent_content_button = 2131690136;
+			
+			public const int recent_content_icon = 2131690137;
+			
+			public const int recent_content_prompt = 2131690138;
+			
+			public const int recent_content_vendor = 2131690139;
+			
+			public const int recentcontentrecycler = 2131690140;
+			
+			public const int recyclerView = 2131690141;
+			
+			public const int toolbarfavContentView = 2131690142;
+			
+			public const int recent_view_card = 2131690143;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -311,6 +311,28 @@ namespace DaltaRen
 
 			public const int SigninActivityView = 2131034263;
 			
+			public const int FavContentView = 2131034264;
+			
+			public const int favourie_feedpage_view = 2131034265;
+			
+			public const int fragment_allOffers = 2131034266;
+			
+			public const int fragment_favourites = 2131034267;
+			
+			public const int fragment_invitecode = 2131034268;
+			
+			public const int fragment_qraction = 2131034269;
+			
+			public const int offerphotocard_view = 2131034270;
+			
+			public const int qr_feedpage_view = 2131034271;
+			
+			public const int user_recent_frag_view = 2131034272;
+			
+			public const int user_single_recent_view = 2131034273;
+			
+			public const int zxing_overlay_activity_custom = 2131034274;
+			
 			static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -1993,6 +1993,10 @@ namespace DaltaRen {
             public const int userfail = 2130837620;
             public const int warning = 2130837621;
             public const int zalnolia_logo64px = 2130837622;
+            public const int offer_fashion = 2130837623;
+            public const int offer_food = 2130837624;
+            public const int offer_electronics = 2130837625;
+            public const int offer_travel = 2130837626;
             
             static Drawable() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -12,7 +12,7 @@ namespace AndroidDevice
     public static class Program
     {
         const string Help = @"screen | tap ID [N] | type ID TEXT | rate ID STARS [N] | check ID [N] | menu ID | home | back
-button LABEL | allow | deny | tab N | swipe ID
+button LABEL | allow | deny | tab N (N from 0) | swipe ID
 beacon UUID MAJOR MINOR MAC RSSI TXPOWER [NAME] [COLOUR] | eddystone URL MAC RSSI TXPOWER | clear-beacons
 camera TEXT | network on|off | bluetooth on|off | wait SECONDS | waitfor TEXT [SECONDS] | quit";
 
@@ -98,6 +98,12 @@ camera TEXT | network on|off | bluetooth on|off | wait SECONDS | waitfor TEXT [S
             {
                 case "swipe":
                     Device.Ui.Invoke(() => ((Android.Support.V4.Widget.SwipeRefreshLayout)User.Find(parts[0])).Swipe());
+                    return true;
+                case "tab":
+                    User.Tab(int.Parse(parts[0], CultureInfo.InvariantCulture));
+                    return true;
+                case "camera":
+                    Device.CameraFrame = rest.Length == 0 ? null : rest;
                     return true;
             }
             return false;

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using Android.Host;
 using Microsoft.AspNetCore.Builder;
 using Xunit;
@@ -15,10 +16,18 @@ namespace DaltaRen.Tests
     public sealed class AppSession : IDisposable
     {
         readonly WebApplication portal;
+        int requests;
+        DateTime lastRequest = DateTime.UtcNow;
 
         public AppSession()
         {
             portal = BeaconPortal.Portal.Build(new[] { "--urls", "http://127.0.0.1:0" });
+            portal.Use(async (context, next) =>
+            {
+                Interlocked.Increment(ref requests);
+                try { await next(); }
+                finally { lastRequest = DateTime.UtcNow; Interlocked.Decrement(ref requests); }
+            });
             portal.StartAsync().GetAwaiter().GetResult();
             Environment.SetEnvironmentVariable("DALTAREN_API_URL", portal.Urls.First());
             Device.Start(typeof(DaltaRen.Resource).Assembly);
@@ -45,6 +54,11 @@ namespace DaltaRen.Tests
         public void Dispose()
         {
             Assert.Empty(Device.Crashes);
+            // The app's requests under way (a tab loading in the background) end before the portal
+            // stops: it stops once it has been quiet a while; new ones find the device offline.
+            Device.Network = false;
+            var until = DateTime.UtcNow.AddSeconds(5);
+            while (DateTime.UtcNow < until && (requests > 0 || DateTime.UtcNow - lastRequest < TimeSpan.FromMilliseconds(500))) Thread.Sleep(20);
             portal.StopAsync().GetAwaiter().GetResult();
             portal.DisposeAsync().AsTask().GetAwaiter().GetResult();
         }

@@ -3,7 +3,7 @@ using Android.Support.V4.App;
 using Android.Support.V7.Widget;
 using Android.Views;
 using System.Collections.Generic;
-using DaltaRen.Restful_API.Favouritecontent;
+using static DaltaRen.Restful_API.Favouritecontent;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;

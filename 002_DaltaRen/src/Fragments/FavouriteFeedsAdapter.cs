@@ -6,7 +6,7 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
 using DaltaRen.RecyclerViewList;
-using DaltaRen.Restful_API.Favouritecontent;
+using static DaltaRen.Restful_API.Favouritecontent;
 using System.Net.Http.Headers;
 using System.Net.Http;
 using Newtonsoft.Json;

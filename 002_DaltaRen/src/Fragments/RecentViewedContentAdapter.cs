@@ -31,6 +31,8 @@ namespace DaltaRen.Fragments
             Recent_Content_viewedat = itemView.FindViewById<TextView>(Resource.Id.viewed_at);
             Campaign_start = itemView.FindViewById<TextView>(Resource.Id.campaign_start_date);
             Campaign_end = itemView.FindViewById<TextView>(Resource.Id.campaign_end_date);
+
+            itemView.Click += (sender, e) => listener(base.Position);
         }
 
         /// <summary>

@@ -17,6 +17,8 @@ namespace Android.Content
         void Cancel();
     }
 
+    public enum DialogButtonType { Positive = -1, Negative = -2, Neutral = -3 }
+
     public class DialogClickEventArgs : EventArgs
     {
         public DialogClickEventArgs(int which) { Which = which; }
@@ -26,8 +28,6 @@ namespace Android.Content
 
 namespace Android.App
 {
-    public enum DialogButtonType { Positive = -1, Negative = -2, Neutral = -3 }
-
     public partial class Dialog : Java.Lang.Object, IDialogInterface
     {
         bool created;

@@ -26,13 +26,15 @@ namespace Android.Host
 
         public static bool Network = true;
         public static bool Bluetooth = true;
+        /// <summary>What the camera sees: the text of a QR code held in front of it, or null.</summary>
+        public static string CameraFrame;
 
         /// <summary>Starts a new device for the app's assembly: a fresh UI thread and state.</summary>
         public static void Start(Assembly app, string resourceDir = null)
         {
             Ui?.Quit();
             Stack.Clear(); Windows.Clear(); Toasts.Clear(); Snackbars.Clear(); System.Clear(); Crashes.Clear();
-            Network = true; Bluetooth = true; AtHome = false;
+            Network = true; Bluetooth = true; CameraFrame = null; AtHome = false;
             ResetState();
             App = app;
             AppResources.Load(app, resourceDir);

@@ -51,7 +51,7 @@ namespace Java.Lang
     }
 
     /// <summary>A Java string: a managed string with a handle.</summary>
-    public sealed class String : Object
+    public sealed partial class String : Object
     {
         readonly string value;
         public String(string value) { this.value = value; }

@@ -1,0 +1,254 @@
+using System;
+using System.Linq;
+using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Android.Host;
+using DaltaRen.Restful_API;
+using Xunit;
+
+namespace DaltaRen.Tests
+{
+    /// <summary>The main screen as sign-in opens it: its five tabs and what each one does.</summary>
+    public class MainScreenTests
+    {
+        const string Offline = "Please check internet connection";
+
+        /// <summary>A call the portal gets from elsewhere (another device of the user) with the signed-in token.</summary>
+        static void Portal(HttpMethod method, string path, string json = null)
+        {
+            var token = Device.Ui.Invoke(() => ((MainActivity)Device.Stack.First(a => a is MainActivity)).getToken());
+            using var client = new HttpClient();
+            var request = new HttpRequestMessage(method, ApiSettings.BaseUrl + path);
+            request.Headers.Add("Authorization", "Bearer " + token);
+            if (json != null) request.Content = new StringContent(json, Encoding.UTF8, "application/json");
+            client.Send(request).EnsureSuccessStatusCode();
+        }
+
+        /// <summary>Ada signs in; the favourites tab has loaded (no request of it is left running).</summary>
+        static void SignIn(AppSession app)
+        {
+            app.SignIn();
+            app.See("[favfeed_content_title_id] TextView \"Fresh Coffee Beans\"");
+        }
+
+        static void PullToRefresh() => Device.Ui.Invoke(() => ((Android.Support.V4.Widget.SwipeRefreshLayout)User.Find("favrefreshLayout")).Swipe());
+
+        [Fact]
+        public void SigningInShowsTheTabsAndTheFavouritesWhoseTapOpensTheContent()
+        {
+            using var app = new AppSession();
+            SignIn(app);
+            var screen = app.Screen;
+            Assert.Contains("TabLayout (tab 0 \"Favourites\" selected) (tab 1 \"Recent views\") (tab 2 \"QR scan\") (tab 3 \"Offers\") (tab 4 \"Invite\")", screen);
+            Assert.Contains("\"Spring Jackets Sale\"", screen);
+            Assert.Contains("(image https://media.example.org/daltaren/content/coffee-beans.jpg)", screen);
+            Assert.DoesNotContain("[favindicator]", screen);
+            Assert.DoesNotContain("[favfeedlayout_card_view]", screen);
+
+            User.Tap("favcardView2", 2);
+            app.See("== FavouriteContentViewActivity: Fresh Coffee Beans");
+            screen = app.Screen;
+            Assert.Contains("[FavContenttitle] TextView \"Fresh Coffee Beans\"", screen);
+            Assert.Contains("[FavContentBody] TextView \"Buy a bag of roasted beans and get a free flat white.\"", screen);
+            Assert.Contains("[FavContentCategory] TextView \"Food and Drinks\"", screen);
+            Assert.Contains("[FavContentDescription] TextView \"Groceries, coffee and takeaways\"", screen);
+            Assert.Contains("[FavContentImage] ImageView (image https://media.example.org/daltaren/content/coffee-beans.jpg)", screen);
+            User.Menu("home");
+            app.See("== MainActivity");
+        }
+
+        [Fact]
+        public void PullToRefreshLoadsTheFavouritesAgain()
+        {
+            using var app = new AppSession();
+            SignIn(app);
+            Portal(HttpMethod.Post, "/api/user/store/favourite/content", "{\"content_id\": 6}");
+            Assert.DoesNotContain("Wireless Earbuds Deal", app.Screen);
+            PullToRefresh();
+            app.See("[favfeed_content_title_id] TextView \"Wireless Earbuds Deal\"");
+            Assert.DoesNotContain("(refreshing)", app.Screen);
+        }
+
+        [Fact]
+        public void NoFavouritesShowTheInfoAlertWhoseConfirmStopsBothSpinners()
+        {
+            using var app = new AppSession();
+            app.SignIn("alan@mail.example", "enigma42");
+            app.See("No favourite content found");
+            Assert.Contains("[favindicator]", app.Screen);
+            User.Button("OK");
+            Assert.DoesNotContain("No favourite content found", app.Screen);
+            Assert.DoesNotContain("[favindicator]", app.Screen);
+            Assert.Contains("[favfeedlayout_card_view] CardView", app.Screen);
+
+            PullToRefresh();
+            app.See("No favourite content found");
+            Assert.Contains("(refreshing)", app.Screen);
+            User.Button("OK");
+            Assert.DoesNotContain("(refreshing)", app.Screen);
+        }
+
+        [Fact]
+        public void OfflineFavouritesOfferReloadAndContinueOffline()
+        {
+            using var app = new AppSession();
+            SignIn(app);
+            Device.Network = false;
+            PullToRefresh();
+            app.See(Offline);
+            Assert.Contains("<CONTINUE OFFLINE>", app.Screen);
+            User.Button("RELOAD");
+            app.See(Offline);
+            Device.Network = true;
+            User.Button("RELOAD");
+            Assert.True(SpinWait.SpinUntil(() => !app.Screen.Contains("(refreshing)"), 10000), app.Screen);
+            Assert.Contains("\"Fresh Coffee Beans\"", app.Screen);
+
+            Device.Network = false;
+            PullToRefresh();
+            app.See(Offline);
+            User.Button("CONTINUE OFFLINE");
+            var screen = app.Screen;
+            Assert.DoesNotContain(Offline, screen);
+            Assert.DoesNotContain("(refreshing)", screen);
+            Assert.Contains("[favfeedlayout_card_view] CardView", screen);
+        }
+
+        [Fact]
+        public void RecentViewsListTheViewsLoadAgainOnResumeAndATapToastsTheRow()
+        {
+            using var app = new AppSession();
+            SignIn(app);
+            User.Tab(1);
+            app.See("[recent_content_title] TextView \"Content Title: Fresh Coffee Beans\"");
+            var screen = app.Screen;
+            Assert.Contains("(tab 1 \"Recent views\" selected)", screen);
+            Assert.Contains("[recent_content_vendor] TextView \"Vendor: Harbour Grocer\"", screen);
+            Assert.Contains("[viewed_at] TextView \"Viewed at: 2025-06-03 16:20:00\"", screen);
+            Assert.Contains("[campaign_start_date] TextView \"Campaign Start: 2025-01-15 07:00:00\"", screen);
+            Assert.Contains("[campaign_end_date] TextView \"Campaign End: 2027-12-31 19:00:00\"", screen);
+            Assert.Contains("\"Content Title: Spring Jackets Sale\"", screen);
+            Assert.DoesNotContain("[recent_content_prompt]", screen);
+            Assert.DoesNotContain("[recent_content_button]", screen);
+
+            User.Tap("recent_view_card", 2);
+            app.See("toast: This is category number 2");
+
+            Portal(HttpMethod.Get, "/api/content/get/2");
+            User.Home();
+            User.Home();
+            app.See("\"Content Title: Sneaker Launch\"");
+        }
+
+        [Fact]
+        public void NoRecentViewsShowTheInfoDialogThePromptAndTheScanButton()
+        {
+            using var app = new AppSession();
+            app.SignIn("alan@mail.example", "enigma42");
+            app.See("No favourite content found");
+            User.Button("OK");
+            User.Tab(1);
+            app.See("No recent content views found");
+            var screen = app.Screen;
+            Assert.Contains("[recent_content_prompt] TextView", screen);
+            Assert.Contains("[recent_content_button] Button", screen);
+            User.Button("OK");
+            Assert.DoesNotContain("No recent content views found", app.Screen);
+            User.Tap("recent_content_button");
+            app.See("No recent content views found");
+        }
+
+        [Fact]
+        public void OfflineRecentViewsOfferContinueOfflineAndReload()
+        {
+            using var app = new AppSession();
+            SignIn(app);
+            Device.Network = false;
+            User.Tab(1);
+            app.See(Offline);
+            User.Button("CONTINUE OFFLINE");
+            Assert.DoesNotContain(Offline, app.Screen);
+            Assert.DoesNotContain("[recent_view_card]", app.Screen);
+
+            User.Tap("recent_content_button");
+            app.See(Offline);
+            User.Button("RELOAD");
+            app.See(Offline);
+            Device.Network = true;
+            User.Button("RELOAD");
+            app.See("\"Content Title: Fresh Coffee Beans\"");
+            Assert.DoesNotContain(Offline, app.Screen);
+        }
+
+        [Fact]
+        public void AQrCodeOfAWebAddressIsListedAndItsButtonOpensTheBrowser()
+        {
+            using var app = new AppSession();
+            SignIn(app);
+            User.Tab(2);
+            Device.CameraFrame = "https://example.org";
+            User.Tap("buttonScanCustomView");
+            app.See("[qrfeed_text] TextView \"https://example.org\"");
+            var screen = app.Screen;
+            Assert.Contains("[qrfeed_format] TextView \"Format QR_CODE\"", screen);
+            Assert.Contains("[qrfeed_type] TextView \"Type PRODUCT\"", screen);
+            Assert.DoesNotContain("[qrfeed_time]", screen);
+            User.Tap("qrfeed_button");
+            app.See("system: browser: https://example.org");
+        }
+
+        [Fact]
+        public void TextThatIsNoWebAddressHasNoOpenButtonAndNoFrameIsACancelledScan()
+        {
+            using var app = new AppSession();
+            SignIn(app);
+            User.Tab(2);
+            Device.CameraFrame = "hello";
+            User.Tap("buttonScanCustomView");
+            app.See("[qrfeed_text] TextView \"hello\"");
+            Assert.DoesNotContain("[qrfeed_button]", app.Screen);
+
+            Device.CameraFrame = null;
+            User.Tap("buttonScanCustomView");
+            Assert.DoesNotContain("[qrcard]", app.Screen);
+            Assert.Contains("[qrRecyclerView] RecyclerView", app.Screen);
+        }
+
+        [Fact]
+        public void OffersShowThePhotosTheButtonSwapsOneWithTheFirstAndATapToastsTheCategory()
+        {
+            using var app = new AppSession();
+            SignIn(app);
+            User.Tab(3);
+            string[] Captions() => Regex.Matches(app.Screen, "\\[textView\\] TextView \"(.*)\"").Select(m => m.Groups[1].Value).ToArray();
+            var before = Captions();
+            Assert.Equal(new[] { "Fashion", "Food and Drinks", "Electronics", "Travel" }, before);
+            Assert.Contains("[imageView] ImageView (image @drawable/offer_fashion)", app.Screen);
+
+            string[] after = before;
+            for (int i = 0; i < 50 && after.SequenceEqual(before); i++)
+            {
+                User.Tap("button");
+                after = Captions();
+            }
+            int other = Array.FindIndex(after, c => c == before[0]);
+            Assert.True(other > 0, string.Join(", ", after));
+            Assert.Equal(before[other], after[0]);
+            Assert.Equal(before.Where((c, i) => i != 0 && i != other), after.Where((c, i) => i != 0 && i != other));
+
+            User.Tap("cardView", 3);
+            app.See("toast: This is category number 3");
+        }
+
+        [Fact]
+        public void InviteShowsTheReferralCode()
+        {
+            using var app = new AppSession();
+            SignIn(app);
+            User.Tab(4);
+            app.See("[invitecode] Button \"ADA-1815\"");
+        }
+    }
+}
