@@ -41,7 +41,7 @@ namespace DaltaRen.Tests
             Assert.True(User.WaitFor(text, seconds), "not seen: " + text + "\n" + Screen);
         }
 
-        /// <summary>Signs in from the launcher screen and waits for MainActivity.</summary>
+        /// <summary>Signs in from the launcher screen and waits for MainActivity and the first load of its first tab.</summary>
         public void SignIn(string email = "ada@mail.example", string password = "secret123")
         {
             Device.Launch();
@@ -49,6 +49,8 @@ namespace DaltaRen.Tests
             User.Type("input_password", password);
             User.Tap("btn_signin");
             See("== MainActivity");
+            // The favourites tab loads in the background: done when its spinner is gone or its alert shows.
+            Assert.True(SpinWait.SpinUntil(() => { var s = Screen; return !s.Contains("[favindicator]") || s.Contains("\ndialog: "); }, 10000), Screen);
         }
 
         public void Dispose()
@@ -58,7 +60,7 @@ namespace DaltaRen.Tests
             // stops: it stops once it has been quiet a while; new ones find the device offline.
             Device.Network = false;
             var until = DateTime.UtcNow.AddSeconds(5);
-            while (DateTime.UtcNow < until && (requests > 0 || DateTime.UtcNow - lastRequest < TimeSpan.FromMilliseconds(500))) Thread.Sleep(20);
+            while (DateTime.UtcNow < until && (requests > 0 || DateTime.UtcNow - lastRequest < TimeSpan.FromMilliseconds(300))) Thread.Sleep(20);
             portal.StopAsync().GetAwaiter().GetResult();
             portal.DisposeAsync().AsTask().GetAwaiter().GetResult();
         }

@@ -26,20 +26,13 @@ namespace DaltaRen.Tests
             client.Send(request).EnsureSuccessStatusCode();
         }
 
-        /// <summary>Ada signs in; the favourites tab has loaded (no request of it is left running).</summary>
-        static void SignIn(AppSession app)
-        {
-            app.SignIn();
-            app.See("[favfeed_content_title_id] TextView \"Fresh Coffee Beans\"");
-        }
-
         static void PullToRefresh() => Device.Ui.Invoke(() => ((Android.Support.V4.Widget.SwipeRefreshLayout)User.Find("favrefreshLayout")).Swipe());
 
         [Fact]
         public void SigningInShowsTheTabsAndTheFavouritesWhoseTapOpensTheContent()
         {
             using var app = new AppSession();
-            SignIn(app);
+            app.SignIn();
             var screen = app.Screen;
             Assert.Contains("TabLayout (tab 0 \"Favourites\" selected) (tab 1 \"Recent views\") (tab 2 \"QR scan\") (tab 3 \"Offers\") (tab 4 \"Invite\")", screen);
             Assert.Contains("\"Spring Jackets Sale\"", screen);
@@ -63,7 +56,7 @@ namespace DaltaRen.Tests
         public void PullToRefreshLoadsTheFavouritesAgain()
         {
             using var app = new AppSession();
-            SignIn(app);
+            app.SignIn();
             Portal(HttpMethod.Post, "/api/user/store/favourite/content", "{\"content_id\": 6}");
             Assert.DoesNotContain("Wireless Earbuds Deal", app.Screen);
             PullToRefresh();
@@ -94,7 +87,7 @@ namespace DaltaRen.Tests
         public void OfflineFavouritesOfferReloadAndContinueOffline()
         {
             using var app = new AppSession();
-            SignIn(app);
+            app.SignIn();
             Device.Network = false;
             PullToRefresh();
             app.See(Offline);
@@ -120,7 +113,7 @@ namespace DaltaRen.Tests
         public void RecentViewsListTheViewsLoadAgainOnResumeAndATapToastsTheRow()
         {
             using var app = new AppSession();
-            SignIn(app);
+            app.SignIn();
             User.Tab(1);
             app.See("[recent_content_title] TextView \"Content Title: Fresh Coffee Beans\"");
             var screen = app.Screen;
@@ -164,7 +157,7 @@ namespace DaltaRen.Tests
         public void OfflineRecentViewsOfferContinueOfflineAndReload()
         {
             using var app = new AppSession();
-            SignIn(app);
+            app.SignIn();
             Device.Network = false;
             User.Tab(1);
             app.See(Offline);
@@ -186,7 +179,7 @@ namespace DaltaRen.Tests
         public void AQrCodeOfAWebAddressIsListedAndItsButtonOpensTheBrowser()
         {
             using var app = new AppSession();
-            SignIn(app);
+            app.SignIn();
             User.Tab(2);
             Device.CameraFrame = "https://example.org";
             User.Tap("buttonScanCustomView");
@@ -203,7 +196,7 @@ namespace DaltaRen.Tests
         public void TextThatIsNoWebAddressHasNoOpenButtonAndNoFrameIsACancelledScan()
         {
             using var app = new AppSession();
-            SignIn(app);
+            app.SignIn();
             User.Tab(2);
             Device.CameraFrame = "hello";
             User.Tap("buttonScanCustomView");
@@ -220,7 +213,7 @@ namespace DaltaRen.Tests
         public void OffersShowThePhotosTheButtonSwapsOneWithTheFirstAndATapToastsTheCategory()
         {
             using var app = new AppSession();
-            SignIn(app);
+            app.SignIn();
             User.Tab(3);
             string[] Captions() => Regex.Matches(app.Screen, "\\[textView\\] TextView \"(.*)\"").Select(m => m.Groups[1].Value).ToArray();
             var before = Captions();
@@ -246,7 +239,7 @@ namespace DaltaRen.Tests
         public void InviteShowsTheReferralCode()
         {
             using var app = new AppSession();
-            SignIn(app);
+            app.SignIn();
             User.Tab(4);
             app.See("[invitecode] Button \"ADA-1815\"");
         }

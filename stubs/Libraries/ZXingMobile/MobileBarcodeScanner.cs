@@ -17,10 +17,10 @@ namespace ZXing.Mobile
     {
         const int FrameSize = 300;
 
-        public static Android.App.Application Application { get; private set; }
+        static Android.App.Application application;
 
         /// <summary>Must be called with the application before a scanner is made.</summary>
-        public static void Initialize(Android.App.Application application) { Application = application; }
+        public static void Initialize(Android.App.Application app) { application = app; }
 
         public bool UseCustomOverlay { get; set; }
         public string TopText { get; set; }

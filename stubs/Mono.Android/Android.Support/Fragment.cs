@@ -20,7 +20,6 @@ namespace Android.Support.V4.App
         /// <summary>The view OnCreateView returned.</summary>
         public Android.Views.View View { get; internal set; }
         public string Tag { get; internal set; }
-        public bool IsAdded => Activity != null;
 
         /// <summary>Whether the fragment is the one its pager shows; the pager sets it.</summary>
         public virtual bool UserVisibleHint
@@ -44,8 +43,6 @@ namespace Android.Support.V4.App
         bool resumed;
 
         internal FragmentManager(FragmentActivity activity) { this.activity = activity; }
-
-        public IList<Fragment> Fragments => fragments.ToList();
 
         public Fragment FindFragmentByTag(string tag) => fragments.FirstOrDefault(f => f.Tag == tag);
 
