@@ -798,6 +798,62 @@ namespace DaltaRen
 			
 			public const int sectionheader = 2131690185;
 			
+			public const int FavContentBody = 2131690186;
+			
+			public const int FavContentCategory = 2131690187;
+			
+			public const int FavContentDescription = 2131690188;
+			
+			public const int FavContentImage = 2131690189;
+			
+			public const int FavContenttitle = 2131690190;
+			
+			public const int campaign_end_date = 2131690191;
+			
+			public const int campaign_start_date = 2131690192;
+			
+			public const int favfeed_content_image_id = 2131690193;
+			
+			public const int favfeed_content_title_id = 2131690194;
+			
+			public const int favfeedlayout_card_view = 2131690195;
+			
+			public const int favfeedsRecyclerView = 2131690196;
+			
+			public const int favindicator = 2131690197;
+			
+			public const int favrefreshLayout = 2131690198;
+			
+			public const int flashButtonBarcode = 2131690199;
+			
+			public const int qrRecyclerView = 2131690200;
+			
+			public const int qrfeed_button = 2131690201;
+			
+			public const int qrfeed_format = 2131690202;
+			
+			public const int qrfeed_metadata = 2131690203;
+			
+			public const int qrfeed_text = 2131690204;
+			
+			public const int qrfeed_time = 2131690205;
+			
+			public const int qrfeed_type = 2131690206;
+			
+			public const int recent_content_button = 2131690207;
+			
+			public const int recent_content_icon = 2131690208;
+			
+			public const int recent_content_prompt = 2131690209;
+			
+			public const int recent_content_vendor = 2131690210;
+			
+			public const int recentcontentrecycler = 2131690211;
+			
+			public const int toolbarfavContentView = 2131690212;
+			
+			public const int recent_view_card = 2131690213;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -343,6 +343,28 @@ namespace DaltaRen
 			
 			public const int ThumbsAnimationlayout = 2131034279;
 			
+			public const int FavContentView = 2131034280;
+			
+			public const int favourie_feedpage_view = 2131034281;
+			
+			public const int fragment_allOffers = 2131034282;
+			
+			public const int fragment_favourites = 2131034283;
+			
+			public const int fragment_invitecode = 2131034284;
+			
+			public const int fragment_qraction = 2131034285;
+			
+			public const int offerphotocard_view = 2131034286;
+			
+			public const int qr_feedpage_view = 2131034287;
+			
+			public const int user_recent_frag_view = 2131034288;
+			
+			public const int user_single_recent_view = 2131034289;
+			
+			public const int zxing_overlay_activity_custom = 2131034290;
+			
 			static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

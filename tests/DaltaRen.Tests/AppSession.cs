@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using Android.Host;
 using Microsoft.AspNetCore.Builder;
 using Xunit;
@@ -15,10 +16,18 @@ namespace DaltaRen.Tests
     public sealed class AppSession : IDisposable
     {
         readonly WebApplication portal;
+        int requests;
+        DateTime lastRequest = DateTime.UtcNow;
 
         public AppSession()
         {
             portal = BeaconPortal.Portal.Build(new[] { "--urls", "http://127.0.0.1:0" });
+            portal.Use(async (context, next) =>
+            {
+                Interlocked.Increment(ref requests);
+                try { await next(); }
+                finally { lastRequest = DateTime.UtcNow; Interlocked.Decrement(ref requests); }
+            });
             portal.StartAsync().GetAwaiter().GetResult();
             Environment.SetEnvironmentVariable("DALTAREN_API_URL", portal.Urls.First());
             Device.Start(typeof(DaltaRen.Resource).Assembly);
@@ -32,7 +41,7 @@ namespace DaltaRen.Tests
             Assert.True(User.WaitFor(text, seconds), "not seen: " + text + "\n" + Screen);
         }
 
-        /// <summary>Signs in from the launcher screen and waits for MainActivity.</summary>
+        /// <summary>Signs in from the launcher screen and waits for MainActivity and the first load of its first tab.</summary>
         public void SignIn(string email = "ada@mail.example", string password = "secret123")
         {
             Device.Launch();
@@ -40,11 +49,18 @@ namespace DaltaRen.Tests
             User.Type("input_password", password);
             User.Tap("btn_signin");
             See("== MainActivity");
+            // The favourites tab loads in the background: done when its spinner is gone or its alert shows.
+            Assert.True(SpinWait.SpinUntil(() => { var s = Screen; return !s.Contains("[favindicator]") || s.Contains("\ndialog:"); }, 10000), Screen);
         }
 
         public void Dispose()
         {
             Assert.Empty(Device.Crashes);
+            // The app's requests under way (a tab loading in the background) end before the portal
+            // stops: it stops once it has been quiet a while; new ones find the device offline.
+            Device.Network = false;
+            var until = DateTime.UtcNow.AddSeconds(5);
+            while (DateTime.UtcNow < until && (requests > 0 || DateTime.UtcNow - lastRequest < TimeSpan.FromMilliseconds(300))) Thread.Sleep(20);
             portal.StopAsync().GetAwaiter().GetResult();
             portal.DisposeAsync().AsTask().GetAwaiter().GetResult();
         }

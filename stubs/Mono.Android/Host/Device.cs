@@ -26,13 +26,15 @@ namespace Android.Host
 
         public static bool Network = true;
         public static bool Bluetooth = true;
+        /// <summary>What the camera sees: the text of a QR code held in front of it, or null.</summary>
+        public static string CameraFrame;
 
         /// <summary>Starts a new device for the app's assembly: a fresh UI thread and state.</summary>
         public static void Start(Assembly app, string resourceDir = null)
         {
             Ui?.Quit();
             Stack.Clear(); Windows.Clear(); Toasts.Clear(); Snackbars.Clear(); System.Clear(); Crashes.Clear();
-            Network = true; Bluetooth = true; AtHome = false;
+            Network = true; Bluetooth = true; CameraFrame = null; AtHome = false;
             ResetState();
             App = app;
             AppResources.Load(app, resourceDir);
@@ -49,6 +51,9 @@ namespace Android.Host
         }
 
         public static Activity Top => Stack.Count == 0 ? null : Stack[Stack.Count - 1];
+
+        /// <summary>The windows on the screen: those of the top activity (or of no activity), oldest first.</summary>
+        public static IEnumerable<Dialog> Shown => Windows.Where(w => w.IsShowing && (w.Context == Top || !(w.Context is Activity))).ToList();
 
         /// <summary>Starts the activity marked MainLauncher.</summary>
         public static void Launch(Intent intent = null)
@@ -124,7 +129,7 @@ namespace Android.Host
                 if (menu != null && menu.Count > 0)
                     sb.AppendLine("menu: " + string.Join("  ", menu.Select(i => $"[{AppResources.IdName(i.ItemId)}] {i.TitleText}")));
             }
-            foreach (var w in Windows.Where(w => w.IsShowing)) w.Describe(sb);
+            foreach (var w in Shown) w.Describe(sb);
             var now = DateTime.UtcNow;
             lock (Toasts) foreach (var t in Toasts.Where(t => t.Until > now)) sb.AppendLine("toast: " + t.Text);
             lock (Snackbars) foreach (var t in Snackbars.Where(t => t.Until > now)) sb.AppendLine("snackbar: " + t.Text);

@@ -57,7 +57,7 @@ namespace Android.Host
         }
 
         /// <summary>The prompt on top of the screen, or null.</summary>
-        public static Prompt Top => Device.Windows.LastOrDefault(w => w.IsShowing) as Prompt;
+        public static Prompt Top => Device.Shown.LastOrDefault() as Prompt;
     }
 }
 

@@ -16,7 +16,7 @@ namespace Android.Host
         /// <summary>The views the user can reach now: the top window's when a dialog shows, else the top activity's.</summary>
         static IEnumerable<View> Reachable()
         {
-            var window = Device.Windows.LastOrDefault(w => w.IsShowing && w.ContentView != null);
+            var window = Device.Shown.LastOrDefault(w => w.ContentView != null);
             if (window != null) return ViewTree.Shown(window.ContentView);
             return ViewTree.Shown(Device.Top?.ContentView);
         }
@@ -42,7 +42,7 @@ namespace Android.Host
         /// <summary>A dialog button (or a button view of a dialog) with that label, topmost dialog first.</summary>
         public static void Button(string label) => Device.Ui.Invoke(() =>
         {
-            foreach (var w in Device.Windows.Where(w => w.IsShowing).Reverse().ToList())
+            foreach (var w in Device.Shown.Reverse())
                 if (w.PressButton(label)) return;
             throw new InvalidOperationException("no dialog button " + label);
         });
@@ -65,7 +65,7 @@ namespace Android.Host
         /// <summary>The back key: closes a cancelable dialog, else the activity's OnBackPressed.</summary>
         public static void Back() => Device.Ui.Invoke(() =>
         {
-            var window = Device.Windows.LastOrDefault(w => w.IsShowing);
+            var window = Device.Shown.LastOrDefault();
             if (window != null) { if (window.Cancelable) window.Cancel(); return; }
             Device.Top?.OnBackPressed();
         });
