@@ -52,6 +52,7 @@ namespace DaltaRen
             adapter.AddFragment(new QRcameraFragment(), "QR scan");
             adapter.AddFragment(new AllOfferFragment(), "Offers");
             adapter.AddFragment(new Invitefragment(), "Invite");
+            adapter.AddFragment(new StoreFragment(), "Stores");
             viewPager.Adapter = adapter;
             // A tab's root may be hidden before its animation (AllOfferFragment): showing the tab makes it visible.
             viewPager.PageSelected += (sender, e) => adapter.GetItem(e.Position).View.Visibility = ViewStates.Visible;

@@ -34,7 +34,7 @@ namespace DaltaRen.Tests
             using var app = new AppSession();
             app.SignIn();
             var screen = app.Screen;
-            Assert.Contains("TabLayout (tab 0 \"Favourites\" selected) (tab 1 \"Recent views\") (tab 2 \"QR scan\") (tab 3 \"Offers\") (tab 4 \"Invite\")", screen);
+            Assert.Contains("TabLayout (tab 0 \"Favourites\" selected) (tab 1 \"Recent views\") (tab 2 \"QR scan\") (tab 3 \"Offers\") (tab 4 \"Invite\") (tab 5 \"Stores\")", screen);
             Assert.Contains("\"Spring Jackets Sale\"", screen);
             Assert.Contains("(image https://media.example.org/daltaren/content/coffee-beans.jpg)", screen);
             Assert.DoesNotContain("[favindicator]", screen);

@@ -21,14 +21,9 @@ namespace DaltaRen.Tests
         static void OpenStore(AppSession app, int vendorId, string email = "ada@mail.example", string password = "secret123")
         {
             app.SignIn(email, password);
-            Device.Ui.Invoke(() =>
-            {
-                var main = (MainActivity)Device.Top;
-                var intent = new Intent(main, typeof(ViewStoreDetailsActivity));
-                intent.PutExtra("VendorID", vendorId);
-                intent.PutExtra("Token", main.Intent.GetStringExtra("Token"));
-                main.StartActivity(intent);
-            });
+            User.Tab(5);
+            app.See("[card_store_title] TextView \"Harbour Grocer\"");
+            User.Tap("storelistlayout", vendorId);
             app.See("[sectionheader]");
         }
 
@@ -40,6 +35,17 @@ namespace DaltaRen.Tests
         static void TapRow(string title) => Device.Ui.Invoke(() => Assert.True(Row(title).PerformClick()));
 
         static ViewStates Shown(View row, int id) => Device.Ui.Invoke(() => row.FindViewById<View>(id).Visibility);
+
+        [Fact]
+        public void TheStoresTabListsTheVendorsWithTheirLogosAndATapOpensThatStore()
+        {
+            using var app = new AppSession();
+            OpenStore(app, 2);
+            app.See("== ViewStoreDetailsActivity: Harbour Grocer");
+            User.Back();
+            app.See("[card_store_title] TextView \"Brightfield Outfitters\"");
+            Assert.Contains("[card_store_thumbnail_View] ImageView (image https://media.example.org/daltaren/vendors/", app.Screen);
+        }
 
         [Fact]
         public void AStoreShowsItsContentInSectionsByCategoryWithPointsTotals()
