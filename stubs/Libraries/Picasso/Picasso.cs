@@ -1,6 +1,6 @@
 // Stand-in of Square's Picasso image loader: the image view shows the placeholder, then the
 // image of the URL (the device has no outside network, so the URL itself stands for the image);
-// an empty path fails as Picasso's does and shows the error image.
+// a null path leaves the placeholder, an empty one fails as Picasso's does.
 using System;
 using Android.Content;
 using Android.Widget;
