@@ -59,6 +59,7 @@ namespace BeaconPortal
             }
 
             var state = PortalState.Load(dataPath ?? builder.Configuration["data"] ?? DefaultDataPath);
+            builder.Services.AddSingleton(state);
             var app = builder.Build();
             Map(app, state);
             return app;
@@ -166,26 +167,6 @@ namespace BeaconPortal
                         }).ToList();
                     if (list.Count == 0) return Info("No recent content views found");
                     return Results.Json(list);
-                }
-            });
-
-            app.MapGet("/api/user/get/content/categories", (HttpContext ctx) =>
-            {
-                lock (s.Gate)
-                {
-                    var user = Caller(ctx, s);
-                    if (user == null) return Unauthenticated();
-                    return Results.Json(s.user_categories.Where(u => u.user_id == user.id).Select(u => CategoryJson(s, u.category_id)).ToList());
-                }
-            });
-
-            app.MapGet("/api/user/get/receipts", (HttpContext ctx) =>
-            {
-                lock (s.Gate)
-                {
-                    var user = Caller(ctx, s);
-                    if (user == null) return Unauthenticated();
-                    return Results.Json(s.receipts.Where(r => r.user_id == user.id).ToList());
                 }
             });
 

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading;
 using Android.Host;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -34,6 +35,9 @@ namespace DaltaRen.Tests
         }
 
         public string Screen => Device.Screen();
+
+        /// <summary>What the portal holds now.</summary>
+        public BeaconPortal.PortalState Portal => portal.Services.GetRequiredService<BeaconPortal.PortalState>();
 
         /// <summary>Waits for text on the screen and fails with the screen when it does not come.</summary>
         public void See(string text, double seconds = 10)

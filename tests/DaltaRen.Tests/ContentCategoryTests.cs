@@ -11,13 +11,14 @@ namespace DaltaRen.Tests
     public class ContentCategoryTests
     {
         /// <summary>The names of the categories the portal holds for the signed-in user.</summary>
-        static string[] Stored()
+        static string[] Stored(AppSession app)
         {
-            var main = Device.Ui.Invoke(() => Device.Stack.OfType<MainActivity>().Single());
-            using var client = new HttpClient();
-            client.DefaultRequestHeaders.Add("Authorization", "Bearer " + main.getToken());
-            var body = client.GetStringAsync(Environment.GetEnvironmentVariable("DALTAREN_API_URL") + "/api/user/get/content/categories").Result;
-            return JArray.Parse(body).Select(c => (string)c["content_category_name"]).ToArray();
+            var portal = app.Portal;
+            lock (portal.Gate)
+            {
+                var alan = portal.users.Single(u => u.email == "alan@mail.example").id;
+                return portal.user_categories.Where(u => u.user_id == alan).Select(u => portal.categories.Single(c => c.id == u.category_id).content_category_name).ToArray();
+            }
         }
 
         static void OpenCategories(AppSession app)
@@ -50,7 +51,7 @@ namespace DaltaRen.Tests
             User.Button("OK");
             Assert.Contains("\"Food and Drinks\"", app.Screen);
             Assert.Contains("\"Travel\"", app.Screen);
-            Assert.Equal(new[] { "Fashion", "Electronics" }, Stored());
+            Assert.Equal(new[] { "Fashion", "Electronics" }, Stored(app));
         }
 
         [Fact]
@@ -72,7 +73,7 @@ namespace DaltaRen.Tests
             Assert.DoesNotContain("Fashion", app.Screen);
             Assert.DoesNotContain("Success", app.Screen);
             Device.Network = true;
-            Assert.Empty(Stored());
+            Assert.Empty(Stored(app));
         }
 
         [Fact]
@@ -102,7 +103,7 @@ namespace DaltaRen.Tests
             Assert.DoesNotContain("\"Travel\"", app.Screen);
             Assert.Contains("[NearbyBeaconContentListImageView] ImageView", app.Screen);
             Assert.Contains("[NearbyBeaconContentListScanTextView] TextView", app.Screen);
-            Assert.Equal(new[] { "Travel" }, Stored());
+            Assert.Equal(new[] { "Travel" }, Stored(app));
         }
     }
 }

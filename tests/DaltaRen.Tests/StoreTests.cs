@@ -171,14 +171,14 @@ namespace DaltaRen.Tests
             Assert.Contains("[amt] TextView \"0 \n Zorvias\"", app.Screen);
             Console.WriteLine(app.Screen);
             // The portal has the receipt, its JPEG and the content's 5 receipt points.
-            var token = Device.Ui.Invoke(() => ((MainActivity)Device.Stack[0]).getToken());
-            using var client = new HttpClient();
-            client.DefaultRequestHeaders.Add("Authorization", "Bearer " + token);
-            var receipt = (JObject)JArray.Parse(client.GetStringAsync(Restful_API.ApiSettings.BaseUrl + "/api/user/get/receipts").Result).Single();
-            Assert.Equal(1, (int)receipt["content_id"]);
-            Assert.Equal("Product Name: Spring Jackets Sale", (string)receipt["product_name"]);
-            Assert.True((int)receipt["image_bytes"] > 1000);
-            Assert.Equal(125, (int)JObject.Parse(client.GetStringAsync(Restful_API.ApiSettings.BaseUrl + "/api/user/get").Result)["points"]);
+            var portal = app.Portal;
+            lock (portal.Gate)
+            {
+                var receipt = portal.receipts.Single();
+                Assert.Equal((1, "Product Name: Spring Jackets Sale"), (receipt.content_id, receipt.product_name));
+                Assert.True(receipt.image_bytes > 1000);
+                Assert.Equal(125, portal.users.Single(u => u.id == receipt.user_id).points);
+            }
             // Both dialogs close by themselves.
             Assert.True(SpinUntil(() => !app.Screen.Contains("dialog:"), 10), app.Screen);
         }
