@@ -17,10 +17,6 @@ namespace Android.App
         public string Icon { get; set; }
         public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
         public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
-        public bool NoHistory { get; set; }
-        public string ParentActivity { get; set; }
-        public Type ParentActivityType { get; set; }
-        public Android.Views.SoftInput WindowSoftInputMode { get; set; }
         public Android.Content.PM.LaunchMode LaunchMode { get; set; }
     }
 
@@ -28,7 +24,6 @@ namespace Android.App
     public sealed class ServiceAttribute : Attribute
     {
         public string Label { get; set; }
-        public bool Exported { get; set; }
         public bool Enabled { get; set; }
     }
 
@@ -59,7 +54,6 @@ namespace Android.App
         internal Intent ResultData { get; private set; }
         public View ContentView { get; private set; }
         public IMenu OptionsMenu { get; private set; }
-        public bool IsFinishing => finishing;
         public virtual Activity Parent => null;
 
         internal void Launch(Intent intent, Activity caller, int requestCode)
@@ -160,10 +154,4 @@ namespace Android.App
 namespace Android.Content.PM
 {
     public enum LaunchMode { Multiple = 0, SingleTop = 1, SingleTask = 2, SingleInstance = 3 }
-}
-
-namespace Android.Views
-{
-    [Flags]
-    public enum SoftInput { StateHidden = 2, AdjustResize = 16, AdjustPan = 32 }
 }

@@ -39,7 +39,6 @@ namespace Android.Net
         /// <summary>The device has one network, Wi-Fi, connected while the network switch is on.</summary>
         public NetworkInfo[] GetAllNetworkInfo() => new[] { new NetworkInfo(ConnectivityType.Wifi, Android.Host.Device.Network) };
 
-        public NetworkInfo ActiveNetworkInfo => Android.Host.Device.Network ? new NetworkInfo(ConnectivityType.Wifi, true) : null;
     }
 
     public partial class NetworkInfo : Java.Lang.Object

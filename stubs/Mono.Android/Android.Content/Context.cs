@@ -28,8 +28,6 @@ namespace Android.Content
         public string GetString(int resId) => AppResources.String(resId);
 
         public string GetString(int resId, params Java.Lang.Object[] args) => string.Format(AppResources.String(resId), args);
-
-        public virtual string PackageName => "com.daltaren.daltaRen";
     }
 
     public partial class ContextWrapper : Context { }
@@ -56,7 +54,6 @@ namespace Android.Content
         public string Type { get; set; }
         public Bundle Extras { get; private set; } = new Bundle();
 
-        public Intent SetAction(string action) { Action = action; return this; }
         public Intent SetType(string type) { Type = type; return this; }
         public Intent SetData(Android.Net.Uri data) { Data = data; return this; }
 
@@ -70,9 +67,7 @@ namespace Android.Content
 
         public string GetStringExtra(string name) => Extras.GetString(name);
         public int GetIntExtra(string name, int defaultValue) => Extras.Get(name) is int i ? i : defaultValue;
-        public bool GetBooleanExtra(string name, bool defaultValue) => Extras.Get(name) is bool b ? b : defaultValue;
         public double GetDoubleExtra(string name, double defaultValue) => Extras.Get(name) is double d ? d : defaultValue;
-        public bool HasExtra(string name) => Extras.ContainsKey(name);
 
         public static Intent CreateChooser(Intent target, string title)
         {

@@ -9,9 +9,6 @@ namespace Android.Graphics
         public int ToArgb { get; }
         public static Color ParseColor(string colorString) => new Color(Android.Host.AppResources.ParseColor(colorString));
         public static implicit operator int(Color c) => c.ToArgb;
-        public static Color White => new Color(unchecked((int)0xFFFFFFFF));
-        public static Color Black => new Color(unchecked((int)0xFF000000));
-        public static Color Transparent => new Color(0);
         public override string ToString() => "#" + ((uint)ToArgb).ToString("X8");
     }
 

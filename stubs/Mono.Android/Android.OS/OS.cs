@@ -13,15 +13,11 @@ namespace Android.OS
         internal object Get(string key) => map.TryGetValue(key, out var v) ? v : null;
 
         public bool ContainsKey(string key) => map.ContainsKey(key);
-        public ICollection<string> KeySet() => map.Keys;
         public void PutString(string key, string value) => Put(key, value);
         public string GetString(string key) => Get(key) as string;
         public string GetString(string key, string defaultValue) => Get(key) as string ?? defaultValue;
-        public void PutInt(string key, int value) => Put(key, value);
         public int GetInt(string key) => Get(key) is int i ? i : 0;
         public int GetInt(string key, int defaultValue) => Get(key) is int i ? i : defaultValue;
-        public void PutBoolean(string key, bool value) => Put(key, value);
-        public bool GetBoolean(string key) => Get(key) is bool b && b;
     }
 
     public partial class Handler : Java.Lang.Object
@@ -34,16 +30,9 @@ namespace Android.OS
             looper = Device.Ui.IsCurrent ? Device.Ui : throw new Java.Lang.RuntimeException("Can't create handler inside thread that has not called Looper.prepare()");
         }
 
-        public Handler(Looper looper) { this.looper = Device.Ui; }
-
         public bool Post(Action action) { looper.Enqueue(action); return true; }
 
         public bool PostDelayed(Action action, long delayMillis) { looper.EnqueueDelayed(action, delayMillis); return true; }
-    }
-
-    public sealed partial class Looper : Java.Lang.Object
-    {
-        public static Looper MainLooper { get; } = new Looper();
     }
 
     public static partial class Build

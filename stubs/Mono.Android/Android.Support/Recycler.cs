@@ -18,10 +18,8 @@ namespace Android.Support.V7.Widget
         public RecyclerView(Context context) : base(context) { }
 
         public bool NestedScrollingEnabled { get; set; }
-        public bool HasFixedSize { get; set; }
         public void SetLayoutManager(LayoutManager layout) { }
         public void SetItemAnimator(ItemAnimator animator) { }
-        public Adapter GetAdapter() => adapter;
 
         public void SetAdapter(Adapter value)
         {
@@ -72,13 +70,6 @@ namespace Android.Support.V7.Widget
             for (int i = start; i < start + count && i < holders.Count; i++) Bind(i);
         }
 
-        internal void ItemInserted(int position)
-        {
-            holders.Insert(position, Create(position));
-            Renumber();
-            Bind(position);
-        }
-
         internal void ItemRemoved(int position)
         {
             if (position < 0 || position >= holders.Count) return;
@@ -97,7 +88,6 @@ namespace Android.Support.V7.Widget
             public void NotifyDataSetChanged() { foreach (var v in views.ToList()) v.Changed(); }
             public void NotifyItemChanged(int position) { foreach (var v in views.ToList()) v.ItemRangeChanged(position, 1); }
             public void NotifyItemRangeChanged(int positionStart, int itemCount) { foreach (var v in views.ToList()) v.ItemRangeChanged(positionStart, itemCount); }
-            public void NotifyItemInserted(int position) { foreach (var v in views.ToList()) v.ItemInserted(position); }
             public void NotifyItemRemoved(int position) { foreach (var v in views.ToList()) v.ItemRemoved(position); }
         }
 
@@ -106,8 +96,6 @@ namespace Android.Support.V7.Widget
             protected ViewHolder(View itemView) { ItemView = itemView; }
             public View ItemView { get; }
             public int Position { get; internal set; } = -1;
-            public int AdapterPosition => Position;
-            public int LayoutPosition => Position;
             public int ItemViewType { get; internal set; }
         }
 

@@ -65,7 +65,6 @@ namespace Android.Support.V7.App
         public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) => toolbar.UpButton = showHomeAsUp;
         public void SetDisplayShowTitleEnabled(bool showTitle) { }
         public void SetHomeButtonEnabled(bool enabled) { }
-        public void SetHomeAsUpIndicator(int resId) { }
     }
 
     public partial class AlertDialog : Android.App.AlertDialog
@@ -119,9 +118,7 @@ namespace Android.Support.V4.Widget
     public partial class DrawerLayout : ViewGroup
     {
         public DrawerLayout(Context context) : base(context) { }
-        public bool DrawerOpen { get; private set; }
-        public void CloseDrawers() => DrawerOpen = false;
-        public void OpenDrawer(int gravity) => DrawerOpen = true;
+        public void CloseDrawers() { }
     }
 }
 
@@ -162,7 +159,6 @@ namespace Android.Support.Design.Widget
 
     public partial class Snackbar : Java.Lang.Object
     {
-        public const int LengthIndefinite = -2;
         public const int LengthShort = -1;
         public const int LengthLong = 0;
         string text;
@@ -170,6 +166,6 @@ namespace Android.Support.Design.Widget
 
         public static Snackbar Make(View view, string text, int duration) => new Snackbar { text = text, duration = duration };
 
-        public void Show() => Device.Snackbar(text, duration == LengthShort ? 1500 : duration == LengthLong ? 2750 : int.MaxValue / 2);
+        public void Show() => Device.Snackbar(text, duration == LengthShort ? 1500 : 2750);
     }
 }

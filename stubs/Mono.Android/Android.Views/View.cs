@@ -21,9 +21,7 @@ namespace Android.Views
         public Java.Lang.Object Tag { get; set; }
         public virtual ViewStates Visibility { get; set; }
         public virtual bool Enabled { get; set; } = true;
-        public bool Clickable { get; set; } = true;
         public IViewParent Parent { get; internal set; }
-        public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
         public int Width { get; set; }
         public int Height { get; set; }
 
@@ -103,8 +101,6 @@ namespace Android.Views
 
         public virtual void RemoveView(View child) { if (children.Remove(child)) child.Parent = null; }
 
-        public virtual void RemoveAllViews() { foreach (var c in children.ToList()) RemoveView(c); }
-
         internal override View Find(Func<View, bool> match)
         {
             if (match(this)) return this;
@@ -114,15 +110,6 @@ namespace Android.Views
                 if (f != null) return f;
             }
             return null;
-        }
-
-        public partial class LayoutParams : Java.Lang.Object
-        {
-            public const int MatchParent = -1;
-            public const int WrapContent = -2;
-            public LayoutParams(int width, int height) { Width = width; Height = height; }
-            public int Width { get; set; }
-            public int Height { get; set; }
         }
     }
 

@@ -28,9 +28,6 @@ namespace Android.Widget
         public Typeface Typeface { get; set; }
         public string Error { get; private set; }
         public void SetError(string error, Android.Graphics.Drawables.Drawable icon) => Error = error;
-        public Color? TextColor { get; private set; }
-        public void SetTextColor(Color color) => TextColor = color;
-        public float TextSize { get; set; }
 
         internal override void Inflated(XElement e)
         {
@@ -102,7 +99,6 @@ namespace Android.Widget
         public string Image { get; set; }
 
         public virtual void SetImageResource(int resId) => Image = "@drawable/" + (AppResources.Name("Drawable", resId) ?? resId.ToString());
-        public virtual void SetImageBitmap(Bitmap bm) => Image = bm == null ? null : "bitmap " + bm.Width + "x" + bm.Height;
         public virtual void SetImageDrawable(Android.Graphics.Drawables.Drawable drawable) => Image = drawable?.ToString();
 
         internal override void Inflated(XElement e)
