@@ -63,7 +63,6 @@ namespace DaltaRen.Tests
             Assert.Contains("(image https://media.example.org/daltaren/content/spring-jackets.jpg)", screen);
             Assert.True(screen.IndexOf("Fashion") < screen.IndexOf("Spring Jackets Sale") && screen.IndexOf("Sneaker Launch") < screen.IndexOf("Travel"));
             Assert.Equal(ViewStates.Gone, Device.Ui.Invoke(() => Device.Top.ContentView.FindViewById<View>(Resource.Id.moots).Visibility));
-            Console.WriteLine(screen);
         }
 
         [Fact]
@@ -101,7 +100,6 @@ namespace DaltaRen.Tests
             User.Tap("sectionheader", 1);
             Assert.Contains("Spring Jackets Sale", app.Screen);
             Assert.DoesNotContain("CaretRight", app.Screen);
-            Console.WriteLine(screen);
         }
 
         [Fact]
@@ -114,7 +112,6 @@ namespace DaltaRen.Tests
             var screen = app.Screen;
             Assert.Contains("== StoreMapActivity: Brightfield Outfitters Store Location", screen);
             Assert.Contains("(map camera -33.9249,18.4241 zoom 15) (zoom controls) (compass) (rotate gestures)", screen);
-            Console.WriteLine(screen);
         }
 
         [Fact]
@@ -128,7 +125,6 @@ namespace DaltaRen.Tests
             Assert.Contains("Buffering...", app.Screen);
             app.See("(video https://media.example.org/daltaren/content/sneaker-launch.mp4 playing)");
             Assert.DoesNotContain("Buffering...", app.Screen);
-            Console.WriteLine(app.Screen);
         }
 
         [Fact]
@@ -144,7 +140,6 @@ namespace DaltaRen.Tests
             Assert.Contains("[popupstore_vendor_receipt] TextView \"5\"", screen);
             Assert.Contains("[popupstoretitle] TextView \"Brightfield Outfitters\"", screen);
             Assert.Contains("(image https://media.example.org/daltaren/vendors/brightfield-logo.png)", screen);
-            Console.WriteLine(screen);
         }
 
         /// <summary>Allows the storage prompt the receipt screen opens with; the camera's photo shows.</summary>
@@ -169,7 +164,6 @@ namespace DaltaRen.Tests
             User.Tap("submit");
             app.See("[moots] TextView \"120 Zorvias\"");
             Assert.Contains("[amt] TextView \"0 \n Zorvias\"", app.Screen);
-            Console.WriteLine(app.Screen);
             // The portal has the receipt, its JPEG and the content's 5 receipt points.
             var portal = app.Portal;
             lock (portal.Gate)
