@@ -20,10 +20,13 @@ namespace DaltaRen.BeaconContent
         Restful_API.ViewSpecificBeaconContent.RootObject content;
         Token token;
 
+        /// <summary>The screen's layout; the video screen has its own.</summary>
+        protected virtual int Layout => Resource.Layout.BeaconContentlayout;
+
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            SetContentView(Resource.Layout.BeaconContentlayout);
+            SetContentView(Layout);
 
             content = JsonConvert.DeserializeObject<Restful_API.ViewSpecificBeaconContent.RootObject>(Intent.GetStringExtra("ViewSpecificBeaconContent"));
             token = JsonConvert.DeserializeObject<Token>(Intent.GetStringExtra("Token"));
@@ -38,8 +41,14 @@ namespace DaltaRen.BeaconContent
             FindViewById<TextView>(Resource.Id.content_category_description_textView).Text = content.content_category.content_category_description;
             foreach (var media in content.content_media)
             {
-                Picasso.With(this).Load(media.content_media_url).Placeholder(Resource.Drawable.image_placeholder).Into(FindViewById<ImageView>(Resource.Id.contentmain_backdrop));
+                ShowMedia(media.content_media_url);
             }
+        }
+
+        /// <summary>Shows one media URL: an image here, a video on the video screen.</summary>
+        protected virtual void ShowMedia(string url)
+        {
+            Picasso.With(this).Load(url).Placeholder(Resource.Drawable.image_placeholder).Into(FindViewById<ImageView>(Resource.Id.contentmain_backdrop));
         }
 
         public override bool OnOptionsItemSelected(IMenuItem item)
