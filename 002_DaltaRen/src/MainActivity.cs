@@ -87,6 +87,7 @@ namespace DaltaRen
                     StartActivity(eddystone);
                     break;
                 case Resource.Id.nav_logout:
+                    StopService(new Intent(this, typeof(Services.RangeNootifier)));
                     Finish();
                     StartActivity(new Intent(this, typeof(UserAccounts.SigninActivity)));
                     break;

@@ -172,11 +172,14 @@ namespace BeaconPortal
 
             // ---- content ----
 
-            app.MapGet("/api/content/categories", () =>
+            app.MapGet("/api/content/categories", (HttpContext ctx) =>
             {
                 lock (s.Gate)
                 {
-                    return Results.Json(s.categories.Select(c => CategoryJson(s, c.id)).ToList());
+                    // The categories this user has not chosen yet.
+                    var user = Caller(ctx, s);
+                    if (user == null) return Unauthenticated();
+                    return Results.Json(s.categories.Where(c => !s.user_categories.Any(u => u.user_id == user.id && u.category_id == c.id)).Select(c => CategoryJson(s, c.id)).ToList());
                 }
             });
 

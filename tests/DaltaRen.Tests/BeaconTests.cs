@@ -45,8 +45,12 @@ namespace DaltaRen.Tests
             Assert.DoesNotContain("[nearbybeaconscan]", screen);
             Assert.DoesNotContain("[beaconscanbutton]", screen);
 
-            Radio.Beacon(Uuid, 200, 1, "D1:2C:3B:4A:55:03", -70, -59);
+            Radio.Beacon(Uuid, 200, 1, "D1:2C:3B:4A:55:03", -70, -59, "Fire Exit", "Blueberry Pie");
             app.See("Found 2 beacons.");
+            app.See("[nearbybeaconname] TextView \"Fire Exit\"");
+            app.See("ImageView (background #FF62549E)");
+            Assert.Contains("[nearbybeaconname] TextView \"Lobby\"", app.Screen);
+            Assert.Contains("ImageView (background #FF9BBAA0)", app.Screen);
         }
 
         [Fact]
@@ -168,7 +172,7 @@ namespace DaltaRen.Tests
 
         /// <summary>RangeNootifier waits its real 45 s before it monitors the region.</summary>
         [Fact]
-        public void TheRegionServiceWelcomesTheUserNearABeaconAndThanksThemWhenItGoes()
+        public void TheRegionServiceWelcomesTheUserNearABeaconThanksThemWhenItGoesAndStopsAtLogOut()
         {
             using var app = new AppSession();
             app.SignIn();
@@ -177,6 +181,13 @@ namespace DaltaRen.Tests
             Radio.Clear();
             app.See("notification 2000: Moot Beacon Proximity: Exited Region: Thank you for visiting.", 20);
             Assert.Single(app.Screen.Split('\n'), line => line.StartsWith("notification "));
+
+            // Log out stops the service: a beacon no longer welcomes anyone on the sign-in screen.
+            User.Menu("nav_logout");
+            app.See("== SigninActivity");
+            Radio.Beacon(Uuid, 100, 1, "D1:2C:3B:4A:55:01", -60, -59, "Lobby");
+            Thread.Sleep(6000);
+            Assert.DoesNotContain("notification ", app.Screen);
         }
     }
 }

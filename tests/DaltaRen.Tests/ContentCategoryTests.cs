@@ -52,6 +52,13 @@ namespace DaltaRen.Tests
             Assert.Contains("\"Food and Drinks\"", app.Screen);
             Assert.Contains("\"Travel\"", app.Screen);
             Assert.Equal(new[] { "Fashion", "Electronics" }, Stored(app));
+
+            // Coming back, only the categories left to choose are offered.
+            User.Back();
+            OpenCategories(app);
+            app.See("\"Travel\"");
+            Assert.DoesNotContain("\"Fashion\"", app.Screen);
+            Assert.DoesNotContain("\"Electronics\"", app.Screen);
         }
 
         [Fact]

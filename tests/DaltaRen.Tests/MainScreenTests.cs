@@ -216,20 +216,20 @@ namespace DaltaRen.Tests
             app.SignIn();
             User.Tab(3);
             string[] Captions() => Regex.Matches(app.Screen, "\\[textView\\] TextView \"(.*)\"").Select(m => m.Groups[1].Value).ToArray();
-            var before = Captions();
-            Assert.Equal(new[] { "Fashion", "Food and Drinks", "Electronics", "Travel" }, before);
+            Assert.Equal(new[] { "Fashion", "Food and Drinks", "Electronics", "Travel" }, Captions());
             Assert.Contains("[imageView] ImageView (image @drawable/offer_fashion)", app.Screen);
 
-            string[] after = before;
-            for (int i = 0; i < 50 && after.SequenceEqual(before); i++)
+            // Every press swaps the first photo with one of the others.
+            for (int press = 0; press < 12; press++)
             {
+                var before = Captions();
                 User.Tap("button");
-                after = Captions();
+                var after = Captions();
+                int other = Array.FindIndex(after, c => c == before[0]);
+                Assert.True(other > 0, string.Join(", ", after));
+                Assert.Equal(before[other], after[0]);
+                Assert.Equal(before.Where((c, i) => i != 0 && i != other), after.Where((c, i) => i != 0 && i != other));
             }
-            int other = Array.FindIndex(after, c => c == before[0]);
-            Assert.True(other > 0, string.Join(", ", after));
-            Assert.Equal(before[other], after[0]);
-            Assert.Equal(before.Where((c, i) => i != 0 && i != other), after.Where((c, i) => i != 0 && i != other));
 
             User.Tap("cardView", 3);
             app.See("toast: This is category number 3");

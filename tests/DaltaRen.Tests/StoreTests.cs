@@ -162,8 +162,8 @@ namespace DaltaRen.Tests
             app.See("[productname] TextView \"Product Name: Spring Jackets Sale\"");
             TakeReceiptPhoto(app);
             User.Tap("submit");
-            app.See("[moots] TextView \"120 Zorvias\"");
-            Assert.Contains("[amt] TextView \"0 \n Zorvias\"", app.Screen);
+            app.See("[moots] TextView \"125 Zorvias\"");
+            Assert.Contains("[amt] TextView \"5 \n Zorvias\"", app.Screen);
             // The portal has the receipt, its JPEG and the content's 5 receipt points.
             var portal = app.Portal;
             lock (portal.Gate)

@@ -63,7 +63,7 @@ namespace DaltaRen.Beaconscan
             });
 
             // Each bind starts a cloud lookup whose result goes to BeaconscanActivity.Success or
-            // Failure. That result sets the shared name and colour.
+            // Failure. That result sets the name and colour of that beacon.
             EstimoteCloud.Instance.FetchBeaconDetails(_beacons[position].ProximityUUID, _beacons[position].Major, _beacons[position].Minor, 
                 (BeaconscanActivity)_context);
 

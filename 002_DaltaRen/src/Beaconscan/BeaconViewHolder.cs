@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
@@ -53,7 +54,8 @@ namespace DaltaRen.Beaconscan
             // "Major  •␣•␣•␣100" with narrow gaps.
             string invisablespace = "\u2006";
             string dot = "•";
-            _beaconname.Text = BeaconscanActivity.beacon_name;
+            string key = beacon.ProximityUUID + ":" + beacon.Major + ":" + beacon.Minor;
+            _beaconname.Text = BeaconscanActivity.beacon_name.GetValueOrDefault(key);
             _macTextView.Text = string.Format("{0}", beacon.MacAddress);
             _majorTextView.Text = string.Format("Major"+spacing+spacing+ dot + invisablespace+ dot + invisablespace + dot + invisablespace + "{0}", beacon.Major);
             _minorTextView.Text = string.Format("Minor" + spacing + spacing + dot + invisablespace + dot + invisablespace + dot+ invisablespace + "{0}", beacon.Minor);
@@ -63,7 +65,7 @@ namespace DaltaRen.Beaconscan
             _distanceTextView.Text = string.Format("{0:N2} m", RegionUtils.ComputeAccuracy(beacon));
 
             // update background colour
-            Beacon_Image.SetBackgroundColor(BeaconscanActivity.bg_color);
+            Beacon_Image.SetBackgroundColor(BeaconscanActivity.bg_color.GetValueOrDefault(key));
         }
     }
 }

@@ -64,14 +64,14 @@ namespace DaltaRen.Beaconscan
         private BeaconManager _beaconManager;
         Token token;
         /// <summary>
-        /// Static so that BeaconViewHolder.Display can read it. Every row shows whichever name the
-        /// last cloud callback set.
+        /// Static so that BeaconViewHolder.Display can read it: the name the cloud gave for each
+        /// beacon, by "uuid:major:minor".
         /// </summary>
-        public static string beacon_name;
+        public static Dictionary<string, string> beacon_name = new Dictionary<string, string>();
         /// <summary>
-        /// Set by colorBackground and read by every row in Display, so all rows share one colour.
+        /// Set by colorBackground for each beacon, by "uuid:major:minor", and read by its row in Display.
         /// </summary>
-        public static Android.Graphics.Color bg_color;
+        public static Dictionary<string, Android.Graphics.Color> bg_color = new Dictionary<string, Android.Graphics.Color>();
         private ProgressBar progress;
         int beaconnumber;
 
@@ -592,29 +592,30 @@ namespace DaltaRen.Beaconscan
             BeaconInfo info = beaconInfo as BeaconInfo;
             Console.WriteLine("BeaconScan Serialize: " + Newtonsoft.Json.JsonConvert.SerializeObject(info));
             Log.Wtf("BeaconScanActivity Color", info.Color.ToString());
-            // These statics are written from the cloud callback. Rows bound after this point use
-            // the new values.
-            beacon_name = info.Name;
-            colorBackground(info.Color);
+            // These statics are written from the cloud callback. The beacon's row uses the new
+            // values from its next bind.
+            string key = info.Uuid + ":" + info.Major + ":" + info.Minor;
+            beacon_name[key] = info.Name;
+            colorBackground(key, info.Color);
         }
 
-        public void colorBackground(EstimoteSdk.Cloud.Model.Color color)
+        public void colorBackground(string key, EstimoteSdk.Cloud.Model.Color color)
         {
             // Matching is done on the colour's text, and more than one branch can match. If none
-            // match, bg_color keeps its previous value.
+            // match, the beacon keeps its previous colour.
             if (color.ToString().Contains("Mint"))
             {
-                bg_color = Android.Graphics.Color.Rgb(155, 186, 160);
+                bg_color[key] = Android.Graphics.Color.Rgb(155, 186, 160);
             }
 
             if (color.ToString().Contains("Blueberry"))
             {
-                bg_color = Android.Graphics.Color.Rgb(98, 84, 158);
+                bg_color[key] = Android.Graphics.Color.Rgb(98, 84, 158);
             }
 
             if (color.ToString().Contains("Icy Marshmallow"))
             {
-                bg_color = Android.Graphics.Color.Rgb(109, 170, 199);
+                bg_color[key] = Android.Graphics.Color.Rgb(109, 170, 199);
             }
         }
     }

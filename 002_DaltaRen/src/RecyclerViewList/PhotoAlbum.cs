@@ -37,11 +37,11 @@ namespace DaltaRen.RecyclerViewList
         public Photo this[int i] => photos[i];
 
         /// <summary>
-        /// Swaps the first photo with one picked at random and returns the picked position.
+        /// Swaps the first photo with one of the others, picked at random, and returns its position.
         /// </summary>
         public int RandomSwap()
         {
-            int other = random.Next(photos.Length);
+            int other = random.Next(1, photos.Length);
             Photo first = photos[0];
             photos[0] = photos[other];
             photos[other] = first;

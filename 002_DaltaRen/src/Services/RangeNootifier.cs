@@ -34,6 +34,7 @@ namespace DaltaRen.Services
         private BeaconManager _beaconManager;
         private BeaconRegion _region;
         private string username;
+        private bool destroyed;
 
 
         public override void OnCreate()
@@ -91,6 +92,8 @@ namespace DaltaRen.Services
             ThreadPool.QueueUserWorkItem(
             state => {
                 Thread.Sleep(45000);
+                // A service stopped during the wait does not connect.
+                if (destroyed) return;
                 // Clears any notification left from before the connect.
                 _notificationManager.Cancel(NOTIFICATION_ID);
                 _beaconManager.Connect(this);
@@ -111,6 +114,7 @@ namespace DaltaRen.Services
 
         public override void OnDestroy()
         {
+            destroyed = true;
             // Removes the notification before disconnecting from the beacon service.
             _notificationManager.Cancel(NOTIFICATION_ID);
             _beaconManager.Disconnect();

@@ -190,9 +190,9 @@ namespace DaltaRen.StoreDetails
                     }
                     else
                     {
-                        // The earned amount shown is always "0" here; the response body is never
-                        // parsed for it.
-                        string amt_repr = "0";
+                        // The reply's points are the amount earned; the user's total grows by them.
+                        string amt_repr = JsonConvert.DeserializeObject<QRScanPointsResults.RootObject>(result).points;
+                        MainActivity._points += int.Parse(amt_repr);
                         RunOnUiThread(() =>
                         {
                             View alert_view = this.LayoutInflater.Inflate(Resource.Layout.ThumbsAnimationlayout, null);

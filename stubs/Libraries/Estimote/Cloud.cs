@@ -24,7 +24,10 @@ namespace EstimoteSdk.Cloud.Model
 
     public partial class BeaconInfo : Java.Lang.Object
     {
-        internal BeaconInfo(string name, Color color) { Name = name; Color = color; }
+        internal BeaconInfo(Java.Util.UUID uuid, int major, int minor, string name, Color color) { Uuid = uuid; Major = major; Minor = minor; Name = name; Color = color; }
+        public Java.Util.UUID Uuid { get; }
+        public int Major { get; }
+        public int Minor { get; }
         public string Name { get; }
         public Color Color { get; }
     }
@@ -51,7 +54,7 @@ namespace EstimoteSdk.Cloud.Api
                 if (EstimoteSdk.Common.Config.Estimote.AppId == null) callback.Failure(new EstimoteSdk.Common.Exception.EstimoteCloudException("Estimote SDK is not initialized"));
                 else if (!Device.Network) callback.Failure(new EstimoteSdk.Common.Exception.EstimoteCloudException("No internet connection"));
                 else if (known == null) callback.Failure(new EstimoteSdk.Common.Exception.EstimoteCloudException("Beacon " + proximityUUID + ":" + major + ":" + minor + " not found"));
-                else callback.Success(new EstimoteSdk.Cloud.Model.BeaconInfo(known.Name, new EstimoteSdk.Cloud.Model.Color(known.Colour ?? "Unknown")));
+                else callback.Success(new EstimoteSdk.Cloud.Model.BeaconInfo(proximityUUID, major, minor, known.Name, new EstimoteSdk.Cloud.Model.Color(known.Colour ?? "Unknown")));
             });
         }
     }

@@ -1,5 +1,6 @@
-// Stand-in of Android.App.Service and Context.StartService: the host makes the service the intent
-// names once per device (OnCreate), then hands it each start (OnStartCommand), as Android does.
+// Stand-in of Android.App.Service and Context.StartService/StopService: the host makes the service
+// the intent names once per device (OnCreate), then hands it each start (OnStartCommand), as Android
+// does; a stop destroys it (OnDestroy) and the next start makes a new one.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -31,6 +32,7 @@ namespace Android.Content
     public abstract partial class Context
     {
         public virtual void StartService(Intent service) => Device.Ui.Invoke(() => Device.StartService(service));
+        public virtual bool StopService(Intent service) => Device.Ui.Invoke(() => Device.StopService(service));
     }
 }
 
@@ -60,6 +62,14 @@ namespace Android.Host
             }
             services[intent.Component] = (running.Service, running.Starts + 1);
             running.Service.OnStartCommand(intent, 0, running.Starts + 1);
+        }
+
+        internal static bool StopService(Android.Content.Intent intent)
+        {
+            FreshServices();
+            if (!services.Remove(intent.Component, out var running)) return false;
+            running.Service.OnDestroy();
+            return true;
         }
     }
 }
