@@ -14,7 +14,7 @@ namespace AndroidDevice
         const string Help = @"screen | tap ID [N] | type ID TEXT | rate ID STARS [N] | check ID [N] | menu ID | home | back
 button LABEL | allow | deny | tab N (N from 0) | swipe ID
 beacon UUID MAJOR MINOR MAC RSSI TXPOWER [NAME] [COLOUR] | eddystone URL MAC RSSI TXPOWER | clear-beacons
-camera TEXT | network on|off | bluetooth on|off | wait SECONDS | waitfor TEXT [SECONDS] | quit";
+camera TEXT | location LAT LON | network on|off | bluetooth on|off | wait SECONDS | waitfor TEXT [SECONDS] | quit";
 
         public static int Main(string[] args)
         {
@@ -124,6 +124,9 @@ camera TEXT | network on|off | bluetooth on|off | wait SECONDS | waitfor TEXT [S
                     return true;
                 case "camera":
                     Device.CameraFrame = rest.Length == 0 ? null : rest;
+                    return true;
+                case "location":
+                    Device.Location = (double.Parse(parts[0], CultureInfo.InvariantCulture), double.Parse(parts[1], CultureInfo.InvariantCulture));
                     return true;
             }
             return false;

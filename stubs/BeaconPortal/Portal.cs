@@ -379,6 +379,25 @@ namespace BeaconPortal
                 }
             });
 
+            app.MapPost("/api/user/store/content/barcode/scan", async (HttpContext ctx) =>
+            {
+                var body = await ReadBody(ctx.Request);
+                lock (s.Gate)
+                {
+                    var user = Caller(ctx, s);
+                    if (user == null) return Unauthenticated();
+                    var c = Int(body, "content_id") is int n ? s.ContentById(n) : null;
+                    if (c == null) return Error("content_not_found", 404);
+                    // The content's own barcode earns its barcode points; another number, or a
+                    // content without barcode points, earns nothing.
+                    if (Str(body, "barcode_number") != c.barcode_number) return Error("barcode does not match the content", 422);
+                    var points = c.vendor_barcode_points ?? 0;
+                    if (points == 0) return Error("no barcode points for this content", 422);
+                    user.points += points;
+                    return Results.Json(new { success = "Barcode scanned", points = points.ToString(CultureInfo.InvariantCulture) });
+                }
+            });
+
             // ---- vendors ----
 
             app.MapGet("/api/vendors", () =>

@@ -40,6 +40,7 @@ namespace BeaconPortal
         public string campaign_end { get; set; }
         public int? vendor_barcode_points { get; set; }
         public int? vendor_receipt_points { get; set; }
+        public string barcode_number { get; set; }
     }
 
     public class Beacon

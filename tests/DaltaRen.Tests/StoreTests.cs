@@ -142,6 +142,27 @@ namespace DaltaRen.Tests
             Assert.Contains("(image https://media.example.org/daltaren/vendors/brightfield-logo.png)", screen);
         }
 
+        [Fact]
+        public void TheProductsOwnBarcodeEarnsItsBarcodePointsAndAnotherShowsTheError()
+        {
+            using var app = new AppSession();
+            OpenStore(app, 1);
+            TapRow("Spring Jackets Sale");
+            app.See("== ViewStoreBarcodeActivity");
+            Device.CameraFrame = "6009880000028";
+            User.Tap("btnScanbarcode");
+            app.See("Barcode scan points are not available. Try again later.");
+            User.Button("OK");
+
+            Device.Location = (-29.8587, 31.0218);
+            Device.CameraFrame = "6009880000011";
+            User.Tap("btnScanbarcode");
+            app.See("[moots] TextView \"130 Zorvias\"");
+            Assert.Contains("[amt] TextView \"10 \n Zorvias\"", app.Screen);
+            var portal = app.Portal;
+            lock (portal.Gate) Assert.Equal(130, portal.users.Single(u => u.email == "ada@mail.example").points);
+        }
+
         /// <summary>Allows the storage prompt the receipt screen opens with; the camera's photo shows.</summary>
         static void TakeReceiptPhoto(AppSession app)
         {

@@ -34,7 +34,7 @@ namespace Android.Host
         {
             Ui?.Quit();
             Stack.Clear(); Windows.Clear(); Toasts.Clear(); Snackbars.Clear(); System.Clear(); Crashes.Clear();
-            Network = true; Bluetooth = true; CameraFrame = null; AtHome = false;
+            Network = true; Bluetooth = true; CameraFrame = null; Location = null; AtHome = false;
             ResetState();
             App = app;
             AppResources.Load(app, resourceDir);
