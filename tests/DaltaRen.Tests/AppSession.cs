@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading;
 using Android.Host;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
@@ -20,13 +21,17 @@ namespace DaltaRen.Tests
         int requests;
         DateTime lastRequest = DateTime.UtcNow;
 
+        /// <summary>Set by a test: answers a request in the portal's place (a dropped connection,
+        /// an odd reply) and returns true when it did.</summary>
+        public Func<HttpContext, bool> Intercept;
+
         public AppSession()
         {
             portal = BeaconPortal.Portal.Build(new[] { "--urls", "http://127.0.0.1:0" });
             portal.Use(async (context, next) =>
             {
                 Interlocked.Increment(ref requests);
-                try { await next(); }
+                try { if (Intercept?.Invoke(context) != true) await next(); }
                 finally { lastRequest = DateTime.UtcNow; Interlocked.Decrement(ref requests); }
             });
             portal.StartAsync().GetAwaiter().GetResult();
