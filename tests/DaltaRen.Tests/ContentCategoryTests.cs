@@ -62,7 +62,7 @@ namespace DaltaRen.Tests
         }
 
         [Fact]
-        public void OfflineTheDrawerItemAndACheckShowTheAlertAndTheRowStillLeaves()
+        public void OfflineTheDrawerItemAndACheckShowTheAlertAndTheRowStays()
         {
             using var app = new AppSession();
             app.SignIn("alan@mail.example", "enigma42");
@@ -77,9 +77,41 @@ namespace DaltaRen.Tests
             Device.Network = false;
             User.Tap("Content_category_checkbox", 1);
             app.See("Please check internet connection");
-            Assert.DoesNotContain("Fashion", app.Screen);
+            Assert.Contains("Fashion", app.Screen);
             Assert.DoesNotContain("Success", app.Screen);
             Device.Network = true;
+            Assert.Empty(Stored(app));
+        }
+
+        [Fact]
+        public void ADroppedConnectionOrAnErrorStatusShowsTheErrorAndTheRowStays()
+        {
+            using var app = new AppSession();
+            app.SignIn("alan@mail.example", "enigma42");
+            OpenCategories(app);
+            app.Intercept = c =>
+            {
+                if (c.Request.Path != "/api/user/store/content/categories") return false;
+                c.Abort();
+                return true;
+            };
+            User.Tap("Content_category_checkbox", 1);
+            app.See("Your content interests could not be stored. Please try again");
+            User.Button("OK");
+            Assert.DoesNotContain("Saving Content", app.Screen);
+            Assert.Contains("\"Fashion\"", app.Screen);
+
+            app.Intercept = c =>
+            {
+                if (c.Request.Path != "/api/user/store/content/categories") return false;
+                c.Response.StatusCode = 401;
+                return true;
+            };
+            User.Tap("Content_category_checkbox", 1);
+            app.See("Your content interests could not be stored. Please try again");
+            Assert.DoesNotContain("Success", app.Screen);
+            User.Button("OK");
+            Assert.Contains("\"Fashion\"", app.Screen);
             Assert.Empty(Stored(app));
         }
 

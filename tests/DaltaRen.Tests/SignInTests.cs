@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Threading;
+using Microsoft.AspNetCore.Http;
 using Android.App;
 using Android.Host;
 using Newtonsoft.Json.Linq;
@@ -23,6 +25,7 @@ namespace DaltaRen.Tests
             var prefs = Application.Context.GetSharedPreferences("usertoken", Android.Content.FileCreationMode.Private);
             Assert.Equal("Ada Lovelace", prefs.GetString("name", null));
             Assert.Equal(token, prefs.GetString("token", null));
+            Assert.Null(prefs.GetString("userpass", null));
         }
 
         [Fact]
@@ -45,11 +48,53 @@ namespace DaltaRen.Tests
         public void AnAddressThatIsNoEmailMarksTheFieldError()
         {
             using var app = new AppSession();
+            int sent = 0;
+            app.Intercept = c => { if (c.Request.Path == "/api/user/authenticate") sent++; return false; };
             Device.Launch();
             User.Type("input_username", "ada-at-mail");
             User.Type("input_password", "secret123");
             User.Tap("btn_signin");
             app.See("(error enter a valid email address)");
+            // The login stops there: no spinner stays up and nothing is sent.
+            app.See("snackbar: Login failed.");
+            Assert.DoesNotContain("Authenticating", app.Screen);
+            Thread.Sleep(500);
+            Assert.Equal(0, sent);
+        }
+
+        [Fact]
+        public void ADroppedConnectionOrAReplyThatIsNoJsonEndsTheSpinnerAndLoginWorksAgain()
+        {
+            using var app = new AppSession();
+            Device.Launch();
+            User.Type("input_username", "ada@mail.example");
+            User.Type("input_password", "secret123");
+            app.Intercept = c =>
+            {
+                if (c.Request.Path != "/api/user/authenticate") return false;
+                c.Abort();
+                return true;
+            };
+            User.Tap("btn_signin");
+            app.See("snackbar: Login failed.");
+            Assert.True(SpinWait.SpinUntil(() => !app.Screen.Contains("Authenticating"), 5000), app.Screen);
+            Assert.DoesNotContain("disabled", app.Screen);
+
+            app.Intercept = c =>
+            {
+                if (c.Request.Path != "/api/user/authenticate") return false;
+                c.Response.StatusCode = 502;
+                c.Response.WriteAsync("<html>Bad gateway</html>").GetAwaiter().GetResult();
+                return true;
+            };
+            User.Tap("btn_signin");
+            app.See("Authenticating");
+            Assert.True(SpinWait.SpinUntil(() => !app.Screen.Contains("Authenticating"), 5000), app.Screen);
+            Assert.DoesNotContain("disabled", app.Screen);
+
+            app.Intercept = null;
+            User.Tap("btn_signin");
+            app.See("== MainActivity");
         }
 
         [Fact]

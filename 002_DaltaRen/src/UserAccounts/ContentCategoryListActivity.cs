@@ -67,11 +67,13 @@ namespace DaltaRen.UserAccounts
                 // CategoryNum must be set before the await because storeusercontent reads the
                 // field, not a parameter.
                 CategoryNum = categorylistadapter[position].id;
-                await storeusercontent();
+                if (!await storeusercontent())
+                {
+                    return;
+                }
                 RunOnUiThread(() =>
                 {
-                    // This runs whenever storeusercontent returns, whether the post was sent,
-                    // skipped while offline, or ended in a caught exception.
+                    // Only a category the server stored leaves the list.
                     cAdapter.DeleteItem(position);
                     if (cAdapter.ItemCount == 0)
                     {
@@ -115,7 +117,7 @@ namespace DaltaRen.UserAccounts
         }
 
 
-        private async Task storeusercontent()
+        private async Task<bool> storeusercontent()
         {
             // This is read before the try, so a missing token throws outside the catch blocks.
             var token = this.token.access_token.ToString();
@@ -133,13 +135,13 @@ namespace DaltaRen.UserAccounts
                         progressDialog = new SweetAlertDialog(this, SweetAlertDialog.ProgressType);
                         progressDialog.ProgressHelper.BarColor = ContextCompat.GetColor(this, Resource.Color.bg_gradient_end);
                         progressDialog.SetTitleText("Saving Content...");
-                        // The dialog cannot be cancelled; only the delayed action closes it.
+                        // The dialog cannot be cancelled; only the delayed action or a failed request closes it.
                         progressDialog.SetCancelable(false);
                         progressDialog.Show();
 
                     
                     });
-                    var client = new HttpClient();
+                    using var client = new HttpClient();
                     var jsonData = "{\"categories\": {\"0\": \"1\",\"1\": \"2\",\"2\": \"3\"}}";
                    // The key is one less than the id. For id 4 the body is {"categories": {"3":
                    // "4"}}.
@@ -149,7 +151,8 @@ namespace DaltaRen.UserAccounts
                     var response = await client.PostAsync(ApiSettings.BaseUrl + "/api/user/store/content/categories", content);
                     var responses = response;
 
-                    // The status code is not checked here, and the body is only logged.
+                    // An error status throws, and the catch below tells the user; the body is only logged.
+                    responses.EnsureSuccessStatusCode();
                     string responseString = await responses.Content.ReadAsStringAsync();
                     var data = responseString;
                     System.Console.WriteLine(json);
@@ -171,7 +174,7 @@ namespace DaltaRen.UserAccounts
                         // 800 ms round trip keeps the spinner up for another 800 ms.
                         handler.PostDelayed(action, elapsedTime);
                     });
-                  
+                    return true;
 
                 }
                 else
@@ -197,7 +200,7 @@ namespace DaltaRen.UserAccounts
             }
             catch (WebException ex)
             {
-                using (var reader = new System.IO.StreamReader(ex.Response.GetResponseStream()))
+                using (var reader = new System.IO.StreamReader(ex.Response?.GetResponseStream() ?? System.IO.Stream.Null))
                 {
                     var error = reader.ReadToEnd();
                     System.Console.WriteLine(error);
@@ -207,10 +210,25 @@ namespace DaltaRen.UserAccounts
 
 
             }
+            catch (HttpRequestException ex)
+            {
+                System.Console.WriteLine(ex);
+                RunOnUiThread(() =>
+                {
+                    progressDialog.DismissWithAnimation();
+                    Android.Support.V7.App.AlertDialog alert = new Android.Support.V7.App.AlertDialog.Builder(this).Create();
+                    alert.SetTitle("Error");
+                    alert.SetMessage("Your content interests could not be stored. Please try again");
+                    alert.SetIcon(Resource.Drawable.warning);
+                    alert.SetButton(-1, "OK", (o, args) => { });
+                    alert.Show();
+                });
+            }
             catch (Newtonsoft.Json.JsonException ex)
                 {
                     System.Console.WriteLine(ex);
                 }
+            return false;
             }
 
         private void messagestatus()

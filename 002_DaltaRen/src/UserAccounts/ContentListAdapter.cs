@@ -72,6 +72,7 @@ namespace DaltaRen.UserAccounts
             // Only the name is shown; the description is not bound.
             all_content_categories = contentcategorylist[position];
             contentlistViewHolder.Content_Category.Text = all_content_categories.content_category_name;
+            contentlistViewHolder.Save_Content.Checked = false;
             
 
         }

@@ -90,7 +90,7 @@ namespace DaltaRen.UserAccounts
         void Signup_Click(object sender, EventArgs e)
         {
             Intent a = new Intent(this, typeof(SignupActivity));
-            StartActivity(a);
+            StartActivityForResult(a, REQUEST_SIGNUP);
         }
 
         void Login_ClickAsync(object sender, EventArgs e)
@@ -111,6 +111,7 @@ namespace DaltaRen.UserAccounts
                 if (NetworkCheck.IsInternet() && NetworkCheck.CheckForInternetConnection())
                 {
                     long startTime = System.Environment.TickCount;
+                    var validated = new TaskCompletionSource<bool>();
 
                     RunOnUiThread(() =>
                     {
@@ -121,17 +122,24 @@ namespace DaltaRen.UserAccounts
                         progressDialog.Show();
                         if (!validate())
                         {
+                            progressDialog.DismissWithAnimation();
                             onLoginFailed();
+                            validated.SetResult(false);
                             return;
                         }
 
                         login.Enabled = false;
+                        validated.SetResult(true);
                     });
+                    if (!await validated.Task)
+                    {
+                        return;
+                    }
 
 
 
 
-                    var _client = new HttpClient();
+                    using var _client = new HttpClient();
                     var jsonData = "{\"email\": \"user@mail.example\", \"password\": \"password\"}";
                     var userauth = new UserAuthentication
                     {
@@ -178,7 +186,7 @@ namespace DaltaRen.UserAccounts
 
                         string accesstoken = gettoken.access_token;
 
-                        HttpClient client = new HttpClient();
+                        using HttpClient client = new HttpClient();
                         client.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
                         client.DefaultRequestHeaders.Add("Authorization", "Bearer " + accesstoken);
 
@@ -237,7 +245,7 @@ namespace DaltaRen.UserAccounts
             }
             catch (WebException wex)
             {
-                using (var stream = new StreamReader(wex.Response.GetResponseStream()))
+                using (var stream = new StreamReader(wex.Response?.GetResponseStream() ?? Stream.Null))
                 {
                     var responseText = stream.ReadToEnd();
 
@@ -245,11 +253,17 @@ namespace DaltaRen.UserAccounts
                 }
 
                 Console.WriteLine(Tag + " WebException: " + wex);
-
+                RunOnUiThread(() => { progressDialog.DismissWithAnimation(); onLoginFailed(); });
+            }
+            catch (HttpRequestException hex)
+            {
+                Console.WriteLine(Tag + " HttpRequestException: " + hex);
+                RunOnUiThread(() => { progressDialog.DismissWithAnimation(); onLoginFailed(); });
             }
             catch (Newtonsoft.Json.JsonException jex)
             {
                 Console.WriteLine(Tag + " JsonException: " + jex);
+                RunOnUiThread(() => { progressDialog.DismissWithAnimation(); onLoginFailed(); });
             }
 
         }
@@ -263,7 +277,6 @@ namespace DaltaRen.UserAccounts
             editor.PutString("user", user_name.Trim());
             editor.PutString("name", name.Trim());
             editor.PutString("code", code.Trim());
-            editor.PutString("userpass", pass.Trim());
             editor.PutString("token", useraccesstoken.Trim());
             editor.Apply();
         }
