@@ -6,6 +6,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using Android.Host;
 using DaltaRen.Restful_API;
+using Microsoft.AspNetCore.Http;
 using Xunit;
 
 namespace DaltaRen.Tests
@@ -173,6 +174,47 @@ namespace DaltaRen.Tests
             User.Button("RELOAD");
             app.See("\"Content Title: Fresh Coffee Beans\"");
             Assert.DoesNotContain(Offline, app.Screen);
+        }
+
+        [Fact]
+        public void ContentWhoseTitleSaysInfoIsListedInFavouritesAndRecentViews()
+        {
+            using var app = new AppSession();
+            app.Portal.ContentById(4).content_title = "Coffee info evening";
+            app.SignIn();
+            app.See("[favfeed_content_title_id] TextView \"Coffee info evening\"");
+            Assert.DoesNotContain("No favourite content found", app.Screen);
+            User.Tab(1);
+            app.See("\"Content Title: Coffee info evening\"");
+            Assert.DoesNotContain("No recent content views found", app.Screen);
+        }
+
+        [Fact]
+        public void ADroppedConnectionStopsTheSpinnersAndAReloadListsAViewWithoutCampaignEnd()
+        {
+            using var app = new AppSession();
+            int dropped = 0;
+            app.Intercept = c =>
+            {
+                if (!c.Request.Path.StartsWithSegments("/api/user/get/favourite/content") && !c.Request.Path.StartsWithSegments("/api/user/get/recent/views")) return false;
+                Interlocked.Increment(ref dropped);
+                c.Abort();
+                return true;
+            };
+            app.SignIn();
+            PullToRefresh();
+            Assert.True(SpinWait.SpinUntil(() => dropped == 2 && !app.Screen.Contains("(refreshing)"), 10000), app.Screen);
+            User.Tab(1);
+            Assert.True(SpinWait.SpinUntil(() => dropped == 3, 10000));
+
+            app.Intercept = c =>
+            {
+                if (!c.Request.Path.StartsWithSegments("/api/user/get/recent/views")) return false;
+                c.Response.WriteAsync("[{\"content_title\": \"Fresh Coffee Beans\", \"vendor\": \"Harbour Grocer\", \"campaign_start\": \"2025-01-15 07:00:00\", \"campaign_end\": null, \"viewed_at\": \"2025-06-03 16:20:00\"}]").GetAwaiter().GetResult();
+                return true;
+            };
+            User.Tap("recent_content_button");
+            app.See("[campaign_end_date] TextView \"Campaign End: \"");
         }
 
         [Fact]

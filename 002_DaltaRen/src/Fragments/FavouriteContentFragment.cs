@@ -109,7 +109,7 @@ namespace DaltaRen.Fragments
 
         /// <summary>
         /// async void so it can be queued as a fire-and-forget work item; exceptions other than the
-        /// two caught below escape unobserved.
+        /// ones caught below escape unobserved.
         /// </summary>
         public async void Getfavouritecontent()
         {
@@ -126,7 +126,7 @@ namespace DaltaRen.Fragments
                 // with RELOAD and CONTINUE OFFLINE is shown.
                 if (NetworkCheck.IsInternet() == true && NetworkCheck.CheckForInternetConnection() == true)
                 {
-                    HttpClient httpClient = new HttpClient();
+                    using HttpClient httpClient = new HttpClient();
                     httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                     httpClient.DefaultRequestHeaders.Add("Authorization", "Bearer " + token);
 
@@ -137,10 +137,8 @@ namespace DaltaRen.Fragments
                     var rsltcontents = await response.Content.ReadAsStringAsync();
                     var rslt = rsltcontents;
                     Console.WriteLine(Tag + " Favourite Feeds: " + rslt);
-                    // Any response body containing the text "info" is treated as the
-                    // empty-favourites reply, so real content that contains that word also lands
-                    // here.
-                    if (rslt.ToString().Contains("info"))
+                    // The empty-favourites reply is an object with an "info" property.
+                    if (JsonConvert.DeserializeObject(rslt) is Newtonsoft.Json.Linq.JObject reply && reply["info"] != null)
                     {
                         ((Android.App.Activity)this.Context).RunOnUiThread(() =>
                         {
@@ -163,7 +161,7 @@ namespace DaltaRen.Fragments
 
                         // The list is rebuilt from scratch on every load, so refresh replaces
                         // rather than appends.
-                        favmodel = new List<RootObject>();
+                        var favmodel = new List<RootObject>();
 
                         var Content = JsonConvert.DeserializeObject<List<RootObject>>(rslt);
                         List<ContentMedia> favcontentmediaobj = new List<ContentMedia>();
@@ -175,7 +173,7 @@ namespace DaltaRen.Fragments
                                 // Fields are copied into a new RootObject; its content_category
                                 // and content_media must already be created by RootObject's
                                 // constructor or these assignments fail.
-                                favContent = new RootObject();
+                                var favContent = new RootObject();
                                 
                                 var titles = new[] { contents.content_title.ToString() };
                                 var bodies = new[] { contents.content_body.ToString() };
@@ -205,6 +203,7 @@ namespace DaltaRen.Fragments
                         {
                             // Run on UIThread.   
 
+                            this.favmodel = favmodel;
                             favLayoutManager = new LinearLayoutManager(favfeedsrecyclerview.Context);
                             favfeedsrecyclerview.SetLayoutManager(favLayoutManager);
 
@@ -282,8 +281,7 @@ namespace DaltaRen.Fragments
             }
             catch (WebException x)
             {
-                // x.Response is null when no response arrived, so the reader line then throws from
-                // inside this handler.
+                if (x.Response != null)
                 using (System.IO.StreamReader reader = new System.IO.StreamReader(x.Response.GetResponseStream()))
                 {
                     string response = reader.ReadToEnd();
@@ -298,6 +296,20 @@ namespace DaltaRen.Fragments
             catch (JsonException x)
             {
                 System.Console.WriteLine(Tag + " Json Exception " + x);
+                ((Android.App.Activity)this.Context).RunOnUiThread(() =>
+                {
+                    avLoadingIndicatorView.Visibility = ViewStates.Gone;
+                    favrefreshLayout.Refreshing = false;
+                });
+            }
+            catch (HttpRequestException x)
+            {
+                System.Console.WriteLine(Tag + " Http Request Exception " + x);
+                ((Android.App.Activity)this.Context).RunOnUiThread(() =>
+                {
+                    avLoadingIndicatorView.Visibility = ViewStates.Gone;
+                    favrefreshLayout.Refreshing = false;
+                });
             }
 
         }

@@ -104,7 +104,8 @@ namespace DaltaRen.Fragments
 
 
             // Each media entry loads into the same ImageView, so the last URL wins; a row with no
-            // media keeps the image from whatever row the holder showed before.
+            // media shows the placeholder, not the image the holder showed before.
+            Picasso.With(context).Load((string)null).Placeholder(Resource.Drawable.zalnolia_logo64px).Into(vh.Favfeed_Content_Image);
             foreach (var media in favmodel[position].content_media)
             {
 

@@ -98,7 +98,7 @@ namespace DaltaRen.Fragments
                 // dialog below is shown.
                 if ((NetworkCheck.IsInternet()) && (NetworkCheck.CheckForInternetConnection()))
                 {
-                    var client = new HttpClient();
+                    using var client = new HttpClient();
                     client.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
                     client.DefaultRequestHeaders.Add("Authorization", "Bearer " + authoken);
                     var uri = ApiSettings.BaseUrl + "/api/user/get/recent/views";
@@ -110,9 +110,9 @@ namespace DaltaRen.Fragments
 
                     System.Console.WriteLine("user recent view log: " + log);
 
-                    // A raw body containing "info" is taken as the server's no-results reply. The
+                    // An object with an "info" property is the server's no-results reply. The
                     // dialog is shown, parsing is skipped and the current list stays as it was.
-                    if (log.ToString().Contains("info"))
+                    if (JsonConvert.DeserializeObject(log) is Newtonsoft.Json.Linq.JObject reply && reply["info"] != null)
                     {
                         Android.Support.V7.App.AlertDialog.Builder alertdialog = new Android.Support.V7.App.AlertDialog.Builder(Context);
                         Android.Support.V7.App.AlertDialog alert = alertdialog.Create();
@@ -136,21 +136,19 @@ namespace DaltaRen.Fragments
                     foreach (var o in recentviewdata)
                     {
                         recentViewContent = new UserRecentViewContent();
-                        var viewedtitle = new string[] { o.content_title.ToString() };
-                        var viewedvendor = new string[] { o.vendor.ToString() };
-                        System.Console.WriteLine("Title: " + o.content_title.ToString());
-                        System.Console.WriteLine("Vendor: " + o.vendor.ToString());
-                        System.Console.WriteLine("Campaign Start: " + o.campaign_start.ToString());
-                        System.Console.WriteLine("Campaign Stop: " + o.campaign_end.ToString());
-                        System.Console.WriteLine("Viewed at: " + o.viewed_at.ToString());
+                        var viewedtitle = new string[] { o.content_title?.ToString() };
+                        var viewedvendor = new string[] { o.vendor?.ToString() };
+                        System.Console.WriteLine("Title: " + o.content_title?.ToString());
+                        System.Console.WriteLine("Vendor: " + o.vendor?.ToString());
+                        System.Console.WriteLine("Campaign Start: " + o.campaign_start?.ToString());
+                        System.Console.WriteLine("Campaign Stop: " + o.campaign_end?.ToString());
+                        System.Console.WriteLine("Viewed at: " + o.viewed_at?.ToString());
 
-                        // Every field passes through ToString(). A null field in the JSON throws
-                        // NullReferenceException, which neither catch below handles.
-                        recentViewContent.content_title = o.content_title.ToString();
-                        recentViewContent.vendor = o.vendor.ToString();
-                        recentViewContent.campaign_start = o.campaign_start.ToString();
-                        recentViewContent.campaign_end = o.campaign_end.ToString();
-                        recentViewContent.viewed_at = o.viewed_at.ToString();
+                        recentViewContent.content_title = o.content_title?.ToString();
+                        recentViewContent.vendor = o.vendor?.ToString();
+                        recentViewContent.campaign_start = o.campaign_start?.ToString();
+                        recentViewContent.campaign_end = o.campaign_end?.ToString();
+                        recentViewContent.viewed_at = o.viewed_at?.ToString();
 
                         rvmodel.Add(recentViewContent);
                     }
@@ -210,6 +208,7 @@ namespace DaltaRen.Fragments
             {
                 // The server's error body is logged along with the exception. Nothing is shown to
                 // the user.
+                if (webex.Response != null)
                 using (var stream = new System.IO.StreamReader(webex.Response.GetResponseStream()))
                 {
                     var responseText = stream.ReadToEnd();
@@ -221,6 +220,11 @@ namespace DaltaRen.Fragments
             {
                 // Malformed JSON is only logged, and the list keeps its previous rows.
                 System.Console.WriteLine(json);
+            }
+            catch (HttpRequestException http)
+            {
+                // A failed request is only logged, and the list keeps its previous rows.
+                System.Console.WriteLine(http);
             }
         }
     }
