@@ -53,9 +53,11 @@ namespace DaltaRen.Fragments
            // hide the button when the text is not a web address.
             if (!strQRText.StartsWith("http://") && !strQRText.StartsWith("https://"))
                 {
-                    // The button is hidden but never shown again here, so a recycled holder keeps
-                    // it hidden for a later web address.
                     QRContent.Visibility = ViewStates.Gone;
+                }
+            else
+                {
+                    QRContent.Visibility = ViewStates.Visible;
                 }
 
         }

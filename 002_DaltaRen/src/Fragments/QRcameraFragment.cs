@@ -125,7 +125,7 @@ namespace DaltaRen.Fragments
                 // Type is always "PRODUCT" whatever was scanned.
                 qr.type = "PRODUCT";
                 qr.time = result.Timestamp.ToString();
-                qr.metadata = (result.ResultMetadata).ToString();
+                qr.metadata = (result.ResultMetadata)?.ToString();
 
                 //Add QRModelView to the Initialized ViewModel
                 qrmodel.Add(qr);
