@@ -105,6 +105,20 @@ namespace DaltaRen.Tests
         }
 
         [Fact]
+        public void ADroppedContentRequestClosesTheLoadingDialogAndStaysOnTheScan()
+        {
+            using var app = new AppSession();
+            OpenBeaconScan(app);
+            app.Intercept = c => { if (c.Request.Path.StartsWithSegments("/api/beacons/content/request")) { c.Abort(); return true; } return false; };
+            Radio.Beacon(Uuid, 100, 1, "D1:2C:3B:4A:55:01", -64, -59, "Lobby");
+            app.See("Found 1 beacons.");
+            User.Tap("beacon_content_button");
+            Thread.Sleep(2000);
+            Assert.IsType<Beaconscan.BeaconscanActivity>(Device.Top);
+            Assert.DoesNotContain("Loading Content...", app.Screen);
+        }
+
+        [Fact]
         public void ABeaconTooFarAwayAsksTheUserToGetCloser()
         {
             using var app = new AppSession();

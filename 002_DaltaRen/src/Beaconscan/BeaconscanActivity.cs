@@ -73,7 +73,6 @@ namespace DaltaRen.Beaconscan
         /// </summary>
         public static Dictionary<string, Android.Graphics.Color> bg_color = new Dictionary<string, Android.Graphics.Color>();
         private ProgressBar progress;
-        int beaconnumber;
 
         // For the recycler view
         private RecyclerView bRecyclerView;
@@ -176,9 +175,9 @@ namespace DaltaRen.Beaconscan
         // User click on specific item
         void OnItemClick(object sender, int position)
         {
-            // The position is stored for getbeaconcontent, which reads the beacon from the adapter
-            // at this index when the request runs.
-            beaconnumber = position;
+            // The tapped beacon is read from the adapter now, on the UI thread, and handed to
+            // getbeaconcontent: a later scan may replace the list before the request runs.
+            var beacon = bAdapter[position];
 
             // Content is requested only when the computed distance is under 10 m. Beacons farther
             // away get an alert instead.
@@ -189,7 +188,7 @@ namespace DaltaRen.Beaconscan
                 // RunOnUiThread.
                 ThreadPool.QueueUserWorkItem(state =>
                 {
-                    BeaconContent();
+                    BeaconContent(beacon);
                 });
             }
             else
@@ -207,14 +206,14 @@ namespace DaltaRen.Beaconscan
         }
 
         //Async method to GET beacon content via POST method to access beacon content
-        private async void BeaconContent()
+        private async void BeaconContent(EstimoteSdk.Recognition.Packets.Beacon beacon)
         {
             // This wrapper lets the pool work item start the async request. Being async void,
             // nothing awaits it.
-            await getbeaconcontent();
+            await getbeaconcontent(beacon);
         }
 
-        async Task getbeaconcontent()
+        async Task getbeaconcontent(EstimoteSdk.Recognition.Packets.Beacon beacon)
         {
             string access_token = token.access_token.ToString();
             try
@@ -233,13 +232,11 @@ namespace DaltaRen.Beaconscan
                         progressDialog.SetCancelable(false);
                         progressDialog.Show();
                     });
-                    HttpClient httpClient = new HttpClient();
+                    using HttpClient httpClient = new HttpClient();
 
-                    int i = beaconnumber;
-
-                    var _major = bAdapter[i].Major.ToString();
-                    var _minor = bAdapter[i].Minor.ToString();
-                    var _uuid = bAdapter[i].ProximityUUID.ToString();
+                    var _major = beacon.Major.ToString();
+                    var _minor = beacon.Minor.ToString();
+                    var _uuid = beacon.ProximityUUID.ToString();
 
                     GetBeaconContent gbc = new GetBeaconContent();
                     gbc.beacon_uuid = _uuid;
@@ -371,12 +368,22 @@ namespace DaltaRen.Beaconscan
             }
             catch (WebException ex)
             {
-                using (var stream = new StreamReader(ex.Response.GetResponseStream()))
+                if (ex.Response != null)
                 {
-                    var responseText = stream.ReadToEnd();
-                    Console.WriteLine(responseText);
-                    Console.WriteLine(ex);
+                    using (var stream = new StreamReader(ex.Response.GetResponseStream()))
+                    {
+                        var responseText = stream.ReadToEnd();
+                        Console.WriteLine(responseText);
+                    }
                 }
+                Console.WriteLine(ex);
+                this.RunOnUiThread(() => progressDialog.Dismiss());
+            }
+            catch (Exception ex) when (ex is HttpRequestException || ex is TaskCanceledException)
+            {
+                // A dropped connection or a timed-out request.
+                Console.WriteLine(ex);
+                this.RunOnUiThread(() => progressDialog.Dismiss());
             }
             catch (JsonException je)
             {

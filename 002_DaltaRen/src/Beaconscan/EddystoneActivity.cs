@@ -304,7 +304,9 @@ namespace DaltaRen.Beaconscan
 		/// </summary>
 		public void OnServiceReady()
 		{
-			beaconManager.StartEddystoneScanning();
+			// A stop before the service was ready leaves scanning off.
+			if (isScanning)
+				beaconManager.StartEddystoneScanning();
 		}
 
 		protected override void OnDestroy()

@@ -128,7 +128,8 @@ namespace DaltaRen.Services
         /// </summary>
         private void PostNotification(string message)
         {
-            var resultIntent = new Intent(this, this.GetType());
+            // A tap brings back the app's main screen, which started this service.
+            var resultIntent = new Intent(this, typeof(MainActivity));
             resultIntent.SetFlags(ActivityFlags.ClearTop | ActivityFlags.SingleTop);
             // UpdateCurrent replaces the extras of an existing matching PendingIntent instead of
             // creating a new one.
