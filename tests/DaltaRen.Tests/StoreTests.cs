@@ -3,10 +3,12 @@ using System.Linq;
 using System.Net.Http;
 using Android.Content;
 using Android.Host;
+using Android.Provider;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
 using DaltaRen.StoreDetails;
+using Microsoft.AspNetCore.Http;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -128,6 +130,36 @@ namespace DaltaRen.Tests
         }
 
         [Fact]
+        public void AVideoThatCannotLoadClosesTheBufferingDialog()
+        {
+            using var app = new AppSession();
+            OpenStore(app, 1);
+            Device.Network = false;
+            TapRow("Sneaker Launch");
+            app.See("(video https://media.example.org/daltaren/content/sneaker-launch.mp4 failed)");
+            Assert.Contains("Can't play this video.", app.Screen);
+            Assert.DoesNotContain("Buffering...", app.Screen);
+        }
+
+        [Fact]
+        public void ARowWithoutMediaShowsNoOtherRowsPicture()
+        {
+            using var app = new AppSession();
+            var portal = app.Portal;
+            lock (portal.Gate)
+            {
+                // One store with Fashion, Travel and Food and Drinks; its last food item has no picture.
+                foreach (var c in portal.contents) c.vendor_id = 1;
+                portal.ContentById(6).content_category_id = 2;
+                portal.ContentById(6).content_media.Clear();
+            }
+            OpenStore(app, 1);
+            // Collapsing Travel binds the rows below it again, each into another row's holder.
+            User.Tap("sectionheader", 2);
+            Assert.Equal("@drawable/noimage", Device.Ui.Invoke(() => Row("Wireless Earbuds Deal").FindViewById<ImageView>(Resource.Id.storecontentimageView).Image));
+        }
+
+        [Fact]
         public void ABarcodeRowOpensTheProductWithWhatTheRowCarries()
         {
             using var app = new AppSession();
@@ -190,7 +222,7 @@ namespace DaltaRen.Tests
             lock (portal.Gate)
             {
                 var receipt = portal.receipts.Single();
-                Assert.Equal((1, "Product Name: Spring Jackets Sale"), (receipt.content_id, receipt.product_name));
+                Assert.Equal((1, "Spring Jackets Sale"), (receipt.content_id, receipt.product_name));
                 Assert.True(receipt.image_bytes > 1000);
                 Assert.Equal(125, portal.users.Single(u => u.id == receipt.user_id).points);
             }
@@ -222,6 +254,51 @@ namespace DaltaRen.Tests
             Assert.Contains("dialog: Error: Something went wrong", app.Screen);
             User.Button("OK");
             Assert.True(SpinUntil(() => !app.Screen.Contains("dialog:"), 5), app.Screen);
+        }
+
+        const string Scan = "/api/user/store/content/receipt/scan";
+
+        [Fact]
+        public void AFailedSubmissionClosesTheProgressAndIsNotShownAsSuccess()
+        {
+            using var app = new AppSession();
+            OpenStore(app, 1);
+            TapRow("Spring Jackets Sale");
+            User.Tap("btnScanreceipt");
+            TakeReceiptPhoto(app);
+            // A dropped connection closes the progress dialog.
+            bool dropped = false;
+            app.Intercept = c => { if (!c.Request.Path.StartsWithSegments(Scan)) return false; dropped = true; c.Abort(); return true; };
+            User.Tap("submit");
+            Assert.True(SpinUntil(() => dropped && !app.Screen.Contains("Submitting Receipt"), 10), app.Screen);
+            // An error status is a failure, whatever its body says.
+            app.Intercept = c =>
+            {
+                if (!c.Request.Path.StartsWithSegments(Scan)) return false;
+                c.Response.StatusCode = 401;
+                c.Response.WriteAsync("{\"message\":\"Unauthenticated.\"}").GetAwaiter().GetResult();
+                return true;
+            };
+            User.Tap("submit");
+            app.See("Receipt scan points are not available. Try again later.");
+            User.Button("OK");
+            Assert.True(SpinUntil(() => !app.Screen.Contains("dialog:"), 5), app.Screen);
+        }
+
+        [Fact]
+        public void WithoutACameraAppTheReceiptScreenStillNamesTheProduct()
+        {
+            using var app = new AppSession();
+            OpenStore(app, 1);
+            TapRow("Spring Jackets Sale");
+            var camera = Device.SystemApps[MediaStore.ActionImageCapture];
+            Device.SystemApps.Remove(MediaStore.ActionImageCapture);
+            try
+            {
+                User.Tap("btnScanreceipt");
+                app.See("[productname] TextView \"Product Name: Spring Jackets Sale\"");
+            }
+            finally { Device.SystemApps[MediaStore.ActionImageCapture] = camera; }
         }
 
         [Fact]

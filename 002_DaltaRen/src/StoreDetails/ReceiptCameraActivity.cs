@@ -72,28 +72,28 @@ namespace DaltaRen.StoreDetails
             SupportActionBar.SetHomeButtonEnabled(true);
             Toolbarfont.changetoolbarfont(toolbar, this);
 
+            _productname = FindViewById<TextView>(Resource.Id.productname);
             if (IsThereAnAppToTakePictures())
             {
                 CreateDirectoryForPictures();
             
                 Button button = FindViewById<Button>(Resource.Id.myButton);
                 Button submit = FindViewById<Button>(Resource.Id.submit);
-                _productname = FindViewById<TextView>(Resource.Id.productname);
                 _imageView = FindViewById<ImageView>(Resource.Id.imageView1);
                 button.Click += Button_Click;
                 submit.Click += Submit_Click;
             }
 
-            // These reads run even when no camera app exists. In that case _productname was never
-            // assigned and the next line throws.
+            // These reads run even when no camera app exists.
             _content_id = Intent.GetStringExtra("content_ID");
 
-            // The "Product Name: " prefix is part of product_name, so it is included in the value
-            // sent to the server.
+            // The "Product Name: " prefix is for display only; the server gets the name itself.
             _productname.Text = "Product Name: " + Intent.GetStringExtra("product_name");
-            product_name = _productname.Text;
+            product_name = Intent.GetStringExtra("product_name");
             Title = Intent.GetStringExtra("product_name");
             _token = Intent.GetStringExtra("_token_");
+            // A photo taken on an earlier receipt screen is not this product's.
+            image64 = null;
 
             if (savedInstanceState == null)
             {
@@ -143,7 +143,7 @@ namespace DaltaRen.StoreDetails
                         progressDialog.Show();
                     });
 
-                    HttpClient client = new HttpClient();
+                    using HttpClient client = new HttpClient();
                     ReceiptScan.RootObject root = new ReceiptScan.RootObject();
 
                     root.content_id = _id;
@@ -161,7 +161,7 @@ namespace DaltaRen.StoreDetails
                     // duplicates across submissions.
                     client.DefaultRequestHeaders.Add("Authorization", "Bearer " + _t);
                     
-                    var response = await client.PostAsync(ApiSettings.BaseUrl + "/api/user/store/content/receipt/scan", content);
+                    using var response = await client.PostAsync(ApiSettings.BaseUrl + "/api/user/store/content/receipt/scan", content);
                     
                     string textresult = await response.Content.ReadAsStringAsync();
                     string result = textresult;
@@ -171,10 +171,8 @@ namespace DaltaRen.StoreDetails
                     Console.WriteLine("Receipt HTML String: " + response.ToString());
                     Console.WriteLine("Receipt results: " + result);
                     
-                    // Success is decided only by whether the body text contains "error"; the HTTP
-                    // status code is not checked, so any body without that word is treated as
-                    // success.
-                    if (result.ToString().Contains("error"))
+                    // An error status or a body that contains "error" is a failure.
+                    if (!response.IsSuccessStatusCode || result.ToString().Contains("error"))
                     {
                         RunOnUiThread(() => {
                             AlertDialog.Builder _dialog = new AlertDialog.Builder(this);
@@ -251,14 +249,22 @@ namespace DaltaRen.StoreDetails
             }
             catch (WebException e)
             {
-                // Only WebException reads an error body; HttpClient failures such as
-                // HttpRequestException are not caught here.
-                using (var stream = new StreamReader(e.Response.GetResponseStream()))
+                // A WebException may come without a response to read an error body from.
+                if (e.Response != null)
                 {
-                    string errorResult = stream.ReadToEnd();
-                    Console.WriteLine(errorResult);
-                    Console.WriteLine(e);
+                    using (var stream = new StreamReader(e.Response.GetResponseStream()))
+                    {
+                        string errorResult = stream.ReadToEnd();
+                        Console.WriteLine(errorResult);
+                        Console.WriteLine(e);
+                    }
                 }
+                RunOnUiThread(() => progressDialog.Dismiss());
+            }
+            catch (HttpRequestException e)
+            {
+                Console.WriteLine(e);
+                RunOnUiThread(() => progressDialog.Dismiss());
             }
             catch (JsonException jeexcep)
             {
@@ -287,18 +293,17 @@ namespace DaltaRen.StoreDetails
         public override void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)
         {
             base.OnRequestPermissionsResult(requestCode, permissions, grantResults);
-            // The denial toast shows only for other request codes; a denied storage request here
-            // just leaves the camera closed.
+            // A denied storage request leaves the camera closed and says so.
             if (requestCode == REQUEST_WRITE_PERMISSION)
             {
                 if (grantResults.Length > 0 && grantResults[0] == Permission.Granted)
                 {
                     takePicture();
                 }
-            }
-            else
-            {
-                Toast.MakeText(this, "Permission Denied!", ToastLength.Short).Show();
+                else
+                {
+                    Toast.MakeText(this, "Permission Denied!", ToastLength.Short).Show();
+                }
             }
         }
         

@@ -99,8 +99,12 @@ namespace DaltaRen.StoreDetails
             this.vendorcontent = this.vendorcontentList.ElementAt<KeyValuePair<string, List<DaltaRen.Restful_API.Viewvendorprofile.Content>>>(section).Value[relativePosition];
 
             // Every media entry loads into the same ImageView. Picasso cancels the earlier request
-            // for a target, so the last URL wins. With no media the image view keeps whatever it
-            // showed before.
+            // for a target, so the last URL wins. With no media the row shows no image, not the
+            // picture of the row its view holder showed before.
+            if (vendorcontent.content_media.Count == 0)
+            {
+                Picasso.With(context).Load((string)null).Placeholder(Resource.Drawable.noimage).Into(shv.storecontentimage);
+            }
             foreach (var media in vendorcontent.content_media)
             {
                 System.Console.WriteLine("Store content data: " + media.content_media_url);

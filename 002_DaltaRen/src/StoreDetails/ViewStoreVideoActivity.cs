@@ -17,7 +17,7 @@ namespace DaltaRen.StoreDetails
     /// carry on.
     /// </summary>
     [Activity(Label = "ViewStoreVideoActivity",ConfigurationChanges=Android.Content.PM.ConfigChanges.ScreenSize|Android.Content.PM.ConfigChanges.Orientation)]
-    public class ViewStoreVideoActivity : AppCompatActivity,MediaPlayer.IOnPreparedListener
+    public class ViewStoreVideoActivity : AppCompatActivity,MediaPlayer.IOnPreparedListener,MediaPlayer.IOnErrorListener
     {
         private SweetAlertDialog progressDialog;
         private VideoView videoView;
@@ -32,6 +32,16 @@ namespace DaltaRen.StoreDetails
         {
             progressDialog.Dismiss();
             videoView.Start();
+        }
+
+        /// <summary>
+        /// Runs when the stream cannot be loaded or played. The dialog goes; returning false lets
+        /// the VideoView tell the user that the video cannot be played.
+        /// </summary>
+        public bool OnError(MediaPlayer mp, MediaError what, int extra)
+        {
+            progressDialog.Dismiss();
+            return false;
         }
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -61,7 +71,7 @@ namespace DaltaRen.StoreDetails
             progressDialog.SetTitleText("Loading Video Content");
             progressDialog.SetContentText("Buffering...");
             progressDialog.ProgressHelper.BarColor = ContextCompat.GetColor(this, Resource.Color.secondary_material_light_1);
-            // It cannot be cancelled by the user; only OnPrepared dismisses it.
+            // It cannot be cancelled by the user; OnPrepared or OnError dismisses it.
             progressDialog.SetCancelable(false);
             progressDialog.Show();
 
@@ -84,6 +94,7 @@ namespace DaltaRen.StoreDetails
 
             videoView.RequestFocus();
             videoView.SetOnPreparedListener(this);
+            videoView.SetOnErrorListener(this);
         }
 
         public override bool OnOptionsItemSelected(Android.Views.IMenuItem item)

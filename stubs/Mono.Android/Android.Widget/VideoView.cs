@@ -1,6 +1,8 @@
 // Stand-in of Android.Widget.VideoView and MediaController: SetVideoURI prepares a MediaPlayer
-// for the URI; once prepared the listener set at that time is told; Start plays a prepared
-// video. The view shows the URI and whether the video is buffering, prepared or playing.
+// for the URI; once prepared the listener set at that time is told, or on a failure the error
+// listener, and when none handles it the view shows Android's "Can't play this video." alert;
+// Start plays a prepared video. The view shows the URI and whether the video is buffering,
+// prepared, playing or failed.
 using System.Collections.Generic;
 using Android.Content;
 using Android.Media;
@@ -12,6 +14,7 @@ namespace Android.Widget
     {
         MediaPlayer player;
         MediaPlayer.IOnPreparedListener preparedListener;
+        MediaPlayer.IOnErrorListener errorListener;
 
         public VideoView(Context context) : base(context) { }
 
@@ -24,10 +27,17 @@ namespace Android.Widget
             {
                 if (p != player) return;
                 preparedListener?.OnPrepared(p);
+            }, () =>
+            {
+                if (p != player) return;
+                if (errorListener?.OnError(p, MediaError.Unknown, (int)MediaError.Io) != true)
+                    new Android.App.AlertDialog.Builder(Context).SetMessage("Can't play this video.").SetPositiveButton("OK", null).Show();
             });
         }
 
         public void SetOnPreparedListener(MediaPlayer.IOnPreparedListener l) => preparedListener = l;
+
+        public void SetOnErrorListener(MediaPlayer.IOnErrorListener l) => errorListener = l;
 
         /// <summary>Plays a prepared video.</summary>
         public void Start() => player?.Start();
@@ -37,7 +47,7 @@ namespace Android.Widget
             get
             {
                 if (player != null)
-                    yield return "video " + player.Source + (player.IsPlaying ? " playing" : player.Prepared ? " prepared" : " buffering");
+                    yield return "video " + player.Source + (player.IsPlaying ? " playing" : player.Prepared ? " prepared" : player.Failed ? " failed" : " buffering");
                 foreach (var m in base.Marks) yield return m;
             }
         }
