@@ -221,9 +221,9 @@ namespace DaltaRen.Fragments
                 // Malformed JSON is only logged, and the list keeps its previous rows.
                 System.Console.WriteLine(json);
             }
-            catch (HttpRequestException http)
+            catch (Exception http) when (http is HttpRequestException || http is System.Threading.Tasks.TaskCanceledException)
             {
-                // A failed request is only logged, and the list keeps its previous rows.
+                // A dropped connection or a timed-out request is only logged, and the list keeps its previous rows.
                 System.Console.WriteLine(http);
             }
         }

@@ -261,7 +261,7 @@ namespace DaltaRen.StoreDetails
                 }
                 RunOnUiThread(() => progressDialog.Dismiss());
             }
-            catch (HttpRequestException e)
+            catch (Exception e) when (e is HttpRequestException || e is TaskCanceledException)
             {
                 Console.WriteLine(e);
                 RunOnUiThread(() => progressDialog.Dismiss());
