@@ -171,6 +171,48 @@ namespace DaltaRen.Tests
         }
 
         [Fact]
+        public void TheWordErrorInAContentOrAReviewIsNoFailure()
+        {
+            using var app = new AppSession();
+            OpenContentByScan(app, "alan@mail.example", "enigma42");
+            lock (app.Portal.Gate) app.Portal.ContentById(1).content_body = "Sizes without error: 30% off.";
+            User.Tap("content_button");
+            app.See("[content_body_textView] TextView \"Sizes without error: 30% off.\"");
+            User.Back();
+            // The progress dialog closes as long after the reply as the request took.
+            Assert.True(SpinWait.SpinUntil(() => !app.Screen.Contains("dialog:"), 10000), app.Screen);
+            User.Rate("content_rating", 4);
+            User.Type("review_body", "Zero errors in the stitching.");
+            User.Tap("submitreview");
+            app.See("Review successfully saved");
+            User.Button("OK");
+            User.Tap("see_all_reviews");
+            app.See("TextView \"Alan Turing (8/10): Zero errors in the stitching.\"");
+        }
+
+        [Fact]
+        public void ADroppedConnectionClosesTheProgressAndShowsTheError()
+        {
+            using var app = new AppSession();
+            OpenContentByScan(app, "alan@mail.example", "enigma42");
+            app.Intercept = c =>
+            {
+                if (!c.Request.Path.StartsWithSegments("/api/content") && !c.Request.Path.StartsWithSegments("/api/user/store")) return false;
+                c.Abort();
+                return true;
+            };
+            User.Rate("content_rating", 2);
+            foreach (var tap in new[] { "content_button", "content_highlight", "content_like", "submitreview", "see_all_reviews" })
+            {
+                User.Tap(tap);
+                app.See("Something went wrong. Please try again");
+                User.Button("OK");
+                Assert.DoesNotContain("dialog:", app.Screen);
+            }
+            Assert.IsType<BeaconContent.GetBeaconContentActivity>(Device.Top);
+        }
+
+        [Fact]
         public void OfflineTheCardsShowTheConnectionAlert()
         {
             using var app = new AppSession();

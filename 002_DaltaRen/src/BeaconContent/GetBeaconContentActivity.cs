@@ -135,7 +135,7 @@ namespace DaltaRen.BeaconContent
                     progressDialog.SetCancelable(false);
                     progressDialog.Show();
 
-                    HttpClient httpClient = new HttpClient();
+                    using HttpClient httpClient = new HttpClient();
                     httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                     httpClient.DefaultRequestHeaders.Add("Authorization", "Bearer " + _token);
 
@@ -146,10 +146,10 @@ namespace DaltaRen.BeaconContent
                     Console.WriteLine("HTML String: " + response.ToString());
                     Console.WriteLine(tokenjson);
 
-                    // The reply is treated as failed whenever its raw text contains "error"
-                    // anywhere, even inside a title or body. The check runs before parsing so that
-                    // an error payload never reaches the deserialiser below.
-                    if (tokenjson.ToString().Contains("error"))
+                    // The portal answers a failure with an error status, so a title or body that
+                    // contains "error" is no failure. The check runs before parsing so that an
+                    // error payload never reaches the deserialiser below.
+                    if (!response.IsSuccessStatusCode)
                     {
                         // Both the error dialog and the progress dialog are closed only through
                         // this OK handler. Returning before the user taps OK leaves the progress
@@ -179,7 +179,7 @@ namespace DaltaRen.BeaconContent
                     var tokenresult_root = JsonConvert.DeserializeObject<Restful_API.ViewSpecificBeaconContent.RootObject>(tokenjson);
                     // The title, body and category fields below are dereferenced with ToString, so
                     // a null in any of them throws NullReferenceException. That exception is not
-                    // caught by either catch block in this method.
+                    // caught by any catch block in this method.
                     var tit = tokenresult_root.content_title.ToString();
                     var bod = tokenresult_root.content_body.ToString();
 
@@ -257,15 +257,24 @@ namespace DaltaRen.BeaconContent
             }
             catch (WebException exception)
             {
-                // exception.Response can be null, for instance when no connection was made at all.
-                // In that case this line itself throws inside the catch block. Nothing in this
-                // branch dismisses the progress dialog.
+                // exception.Response is null when no connection was made at all.
+                RunOnUiThread(() => progressDialog.Dismiss());
+                if (exception.Response != null)
                 using (var stream = new StreamReader(exception.Response.GetResponseStream()))
                 {
                     var responseText = stream.ReadToEnd();
                     Console.WriteLine(responseText);
                     Console.WriteLine(exception);
                 }
+            }
+            catch (HttpRequestException exception)
+            {
+                RunOnUiThread(() =>
+                {
+                    progressDialog.Dismiss();
+                    requestfailedstatus();
+                });
+                Console.WriteLine(exception);
             }
             catch (JsonException exception)
             {
@@ -307,7 +316,7 @@ namespace DaltaRen.BeaconContent
                     progressDialog.SetCancelable(false);
                     progressDialog.Show();
 
-                    HttpClient httpClient = new HttpClient();
+                    using HttpClient httpClient = new HttpClient();
 
                     //Json to be sent in the api call
                     string newbeaconjson = @"{""content_id"": """ + beacon_contentmedialist[position].id + @"""}";
@@ -411,12 +420,20 @@ namespace DaltaRen.BeaconContent
             }
             catch (WebException exception)
             {
+                progressDialog.Dismiss();
+                if (exception.Response != null)
                 using (var stream = new StreamReader(exception.Response.GetResponseStream()))
                 {
                     var responseText = stream.ReadToEnd();
                     Console.WriteLine(responseText);
                     Console.WriteLine(exception);
                 }
+            }
+            catch (HttpRequestException exception)
+            {
+                progressDialog.Dismiss();
+                requestfailedstatus();
+                Console.WriteLine(exception);
             }
             catch (JsonException exception)
             {
@@ -437,6 +454,25 @@ namespace DaltaRen.BeaconContent
                 alert.Show();
                 Console.WriteLine(exception);
             }
+        }
+
+        private void requestfailedstatus()
+        {
+            AlertDialog.Builder builder = new AlertDialog.Builder(this);
+            AlertDialog alert = builder.Create();
+            alert.SetTitle("Error");
+            alert.SetMessage("Something went wrong. Please try again");
+            alert.SetIcon(Resource.Drawable.alerticon);
+
+            EventHandler<DialogClickEventArgs> handler = null;
+
+            //ok action
+            handler = (o, args) =>
+            {
+            };
+
+            alert.SetButton((int)DialogButtonType.Positive, "OK", handler);
+            alert.Show();
         }
 
         private void messagestatus()
@@ -485,7 +521,7 @@ namespace DaltaRen.BeaconContent
                     progressDialog.SetCancelable(false);
                     progressDialog.Show();
 
-                    HttpClient httpClient = new HttpClient();
+                    using HttpClient httpClient = new HttpClient();
 
                     //Json to be sent in the api call
                     string newbeaconjson = @"{""content_id"": """ + beacon_contentmedialist[position].id + @"""}";
@@ -583,12 +619,20 @@ namespace DaltaRen.BeaconContent
             }
             catch (WebException exception)
             {
+                progressDialog.Dismiss();
+                if (exception.Response != null)
                 using (var stream = new StreamReader(exception.Response.GetResponseStream()))
                 {
                     var responseText = stream.ReadToEnd();
                     Console.WriteLine(responseText);
                     Console.WriteLine(exception);
                 }
+            }
+            catch (HttpRequestException exception)
+            {
+                progressDialog.Dismiss();
+                requestfailedstatus();
+                Console.WriteLine(exception);
             }
             catch (JsonException exception)
             {
@@ -650,7 +694,7 @@ namespace DaltaRen.BeaconContent
                     progressDialog.SetCancelable(false);
                     progressDialog.Show();
 
-                    HttpClient httpClient = new HttpClient();
+                    using HttpClient httpClient = new HttpClient();
 
                     //Json to be sent in the api call
                     Restful_API.UserContentReview.RootObject _newuserreview = new Restful_API.UserContentReview.RootObject();
@@ -754,12 +798,20 @@ namespace DaltaRen.BeaconContent
             }
             catch (WebException exception)
             {
+                progressDialog.Dismiss();
+                if (exception.Response != null)
                 using (var stream = new StreamReader(exception.Response.GetResponseStream()))
                 {
                     var responseText = stream.ReadToEnd();
                     Console.WriteLine(responseText);
                     Console.WriteLine(exception);
                 }
+            }
+            catch (HttpRequestException exception)
+            {
+                progressDialog.Dismiss();
+                requestfailedstatus();
+                Console.WriteLine(exception);
             }
             catch (JsonException exception)
             {

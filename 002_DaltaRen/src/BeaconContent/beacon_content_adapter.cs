@@ -229,15 +229,15 @@ namespace DaltaRen.BeaconContent
                     }
 
                     // A recycled view that already has a click listener keeps it, so each handler
-                    // below is attached only on the first bind of that view and keeps the position
-                    // captured then.
+                    // below is attached only on the first bind of that view; it reads the holder's
+                    // current position when it runs.
                     if (!vh.share_content.HasOnClickListeners)
                     {
                         vh.share_content.Click += (sender, e) =>
                         {
                             vh.share_content.SetCompoundDrawablesWithIntrinsicBounds(Resource.Drawable.shareblue, 0, 0, 0);
 
-                            (context as GetBeaconContentActivity).sharecontent(position);
+                            (context as GetBeaconContentActivity).sharecontent(vh.Position);
                             
                         };
                     }
@@ -248,7 +248,7 @@ namespace DaltaRen.BeaconContent
                         {
                             if (vh.highlight.Checked)
                             {
-                                (context as GetBeaconContentActivity).favourite(position);                               
+                                (context as GetBeaconContentActivity).favourite(vh.Position);                               
                                 vh.highlight.SetButtonDrawable(Resource.Drawable.fav_fill);
                             }
 
@@ -265,7 +265,7 @@ namespace DaltaRen.BeaconContent
                         {
                             if (vh.like_Button.Checked)
                             {
-                                (context as GetBeaconContentActivity).likecontent(position);
+                                (context as GetBeaconContentActivity).likecontent(vh.Position);
 
                                 vh.like_Button.SetBackgroundResource(Resource.Drawable.ic_liked);
                             }
@@ -311,7 +311,7 @@ namespace DaltaRen.BeaconContent
                             string rate = ((vh.beacon_rate.Rating / 5f) * 10).ToString();
                             string description = vh.beacon_review_body.Text;
 
-                            (context as GetBeaconContentActivity).beacon_contentreview(position, rate, description);
+                            (context as GetBeaconContentActivity).beacon_contentreview(vh.Position, rate, description);
                             // The rating is reset before the controls are hidden. Setting it to 0
                             // also raises RatingBarChange, which hides them through the zero
                             // check.
@@ -332,7 +332,7 @@ namespace DaltaRen.BeaconContent
                          {
                              // The card's own item, as OnClick takes it: the shared field holds
                              // whichever item was bound or clicked last.
-                             beacon_contentmedia = beacon_ContentMediaList[position];
+                             beacon_contentmedia = beacon_ContentMediaList[vh.Position];
                              var name = beacon_contentmedia.content_title;
 
                              // Opens one review request per media entry, passing the entry's
@@ -370,7 +370,7 @@ namespace DaltaRen.BeaconContent
                         {
                             videoholder.videoshare_content.SetCompoundDrawablesWithIntrinsicBounds(Resource.Drawable.shareblue, 0, 0, 0);
 
-                            (context as GetBeaconContentActivity).sharecontent(position);
+                            (context as GetBeaconContentActivity).sharecontent(videoholder.Position);
                         };
                     }
 
@@ -380,7 +380,7 @@ namespace DaltaRen.BeaconContent
                         {
                             if (videoholder.videohighlight.Checked)
                             {
-                                (context as GetBeaconContentActivity).favourite(position);                               
+                                (context as GetBeaconContentActivity).favourite(videoholder.Position);                               
                                 videoholder.videohighlight.SetButtonDrawable(Resource.Drawable.fav_fill);
                             }
 
@@ -397,7 +397,7 @@ namespace DaltaRen.BeaconContent
                         {
                             if (videoholder.videolike_Button.Checked)
                             {
-                                (context as GetBeaconContentActivity).likecontent(position);
+                                (context as GetBeaconContentActivity).likecontent(videoholder.Position);
 
                                 videoholder.videolike_Button.SetBackgroundResource(Resource.Drawable.ic_liked);
 
@@ -440,7 +440,7 @@ namespace DaltaRen.BeaconContent
                             string rate = ((videoholder.video_beacon_rate.Rating / 5f) * 10).ToString();
                             string description = videoholder.video_beacon_review_body.Text;
 
-                            (context as GetBeaconContentActivity).beacon_contentreview(position, rate, description);
+                            (context as GetBeaconContentActivity).beacon_contentreview(videoholder.Position, rate, description);
 
                             videoholder.video_beacon_rate.Rating = 0.0F;
 
@@ -457,7 +457,7 @@ namespace DaltaRen.BeaconContent
                     {
                         videoholder.video_beacon_all_review.Click += (sender, e) =>
                         {
-                            beacon_contentmedia = beacon_ContentMediaList[position];
+                            beacon_contentmedia = beacon_ContentMediaList[videoholder.Position];
                             var name = beacon_contentmedia.content_title;
 
                             foreach (ContentMedia item in beacon_contentmedia.content_media)
@@ -519,7 +519,7 @@ namespace DaltaRen.BeaconContent
                     progressDialog.Show();
 
                     //create http client object
-                    HttpClient httpClient = new HttpClient();
+                    using HttpClient httpClient = new HttpClient();
                     httpClient.DefaultRequestHeaders.Accept.Add(
                     new MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -527,7 +527,7 @@ namespace DaltaRen.BeaconContent
                     // must be called with a new token before later requests can use it.
                     httpClient.DefaultRequestHeaders.Add("Authorization", "Bearer " + Str);
                     
-                    var response = await httpClient.GetAsync(ApiSettings.BaseUrl + "/api/content/get/" + position + "/reviews");
+                    using var response = await httpClient.GetAsync(ApiSettings.BaseUrl + "/api/content/get/" + position + "/reviews");
                     var content = await response.Content.ReadAsStringAsync();
 
                     _webResponse = content;
@@ -535,9 +535,9 @@ namespace DaltaRen.BeaconContent
                     Console.WriteLine("HTML String: " + response.ToString());
                     Console.WriteLine("Beacon review: " + _webResponse);
 
-                    // Any response that contains the text "error" anywhere, including inside a
-                    // review body, is treated as a failure, and no review screen opens.
-                    if (_webResponse.ToString().Contains("error"))
+                    // The portal answers a failure with an error status, so a review body that
+                    // contains "error" is no failure.
+                    if (!response.IsSuccessStatusCode)
                     {
                         progressDialog.Dismiss();
 
@@ -570,7 +570,7 @@ namespace DaltaRen.BeaconContent
 
                     String _beacon = JsonConvert.SerializeObject(_beaconmedia);
 
-                    (context as GetBeaconContentActivity).list_review = JsonConvert.DeserializeObject<List<DaltaRen.Restful_API.ListContentUserReviews.RootObject>>(_beacon);
+                    (context as GetBeaconContentActivity).list_review = new List<DaltaRen.Restful_API.ListContentUserReviews.RootObject>();
 
                     foreach (DaltaRen.Restful_API.ListContentUserReviews.RootObject rv in _beaconmedia)
                     {
@@ -626,6 +626,8 @@ namespace DaltaRen.BeaconContent
             catch (WebException ex)
             {
                 string errorText;
+                progressDialog.Dismiss();
+                if (ex.Response == null) { Console.WriteLine(ex); return; }
                 // Gets the Stream used for reading the data.
                 var sr = new StreamReader(ex.Response.GetResponseStream());
                 try
@@ -641,10 +643,26 @@ namespace DaltaRen.BeaconContent
                 }
 
             }
+            catch (HttpRequestException hex)
+            {
+                progressDialog.Dismiss();
+
+                var builder = new Android.Support.V7.App.AlertDialog.Builder(context);
+
+                Android.Support.V7.App.AlertDialog alert = builder.Create();
+                alert.SetTitle("Error");
+                alert.SetMessage("Something went wrong. Please try again");
+                alert.SetIcon(Resource.Drawable.placeholder);
+                alert.SetButton((int)DialogButtonType.Positive, "OK", (o, args) =>
+                {
+                    alert.Dismiss();
+                });
+                alert.Show();
+
+                System.Console.WriteLine(hex);
+            }
             catch (JsonException jex)
             {
-                // Only this handler and the "error" branch close the progress dialog. A
-                // WebException leaves it open.
                 progressDialog.Dismiss();
 
                 var builder = new Android.Support.V7.App.AlertDialog.Builder(context);
