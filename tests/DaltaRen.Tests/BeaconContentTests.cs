@@ -174,8 +174,8 @@ namespace DaltaRen.Tests
         public void TheWordErrorInAContentOrAReviewIsNoFailure()
         {
             using var app = new AppSession();
-            OpenContentByScan(app, "alan@mail.example", "enigma42");
             lock (app.Portal.Gate) app.Portal.ContentById(1).content_body = "Sizes without error: 30% off.";
+            OpenContentByScan(app, "alan@mail.example", "enigma42");
             User.Tap("content_button");
             app.See("[content_body_textView] TextView \"Sizes without error: 30% off.\"");
             User.Back();

@@ -80,16 +80,17 @@ namespace DaltaRen.Tests
             Assert.True(SpinWait.SpinUntil(() => !app.Screen.Contains("Authenticating"), 5000), app.Screen);
             Assert.DoesNotContain("disabled", app.Screen);
 
+            int odd = 0;
             app.Intercept = c =>
             {
                 if (c.Request.Path != "/api/user/authenticate") return false;
+                odd++;
                 c.Response.StatusCode = 502;
                 c.Response.WriteAsync("<html>Bad gateway</html>").GetAwaiter().GetResult();
                 return true;
             };
             User.Tap("btn_signin");
-            app.See("Authenticating");
-            Assert.True(SpinWait.SpinUntil(() => !app.Screen.Contains("Authenticating"), 5000), app.Screen);
+            Assert.True(SpinWait.SpinUntil(() => odd == 1 && !app.Screen.Contains("Authenticating"), 5000), app.Screen);
             Assert.DoesNotContain("disabled", app.Screen);
 
             app.Intercept = null;

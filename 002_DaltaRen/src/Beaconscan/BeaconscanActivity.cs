@@ -260,8 +260,9 @@ namespace DaltaRen.Beaconscan
                     Console.WriteLine("BeaconscanActivity HTML String: " + response.ToString());
                     Console.WriteLine("Beacon Content: " + html_string);
 
-                    // If beacon (major minor uuid) not found post error
-                    if (html_string.ToString().Contains("error"))
+                    // If beacon (major minor uuid) not found post error: the server answers with an
+                    // error status, so a content that contains "error" is no failure.
+                    if (!response.IsSuccessStatusCode)
                     {
                         this.RunOnUiThread(() =>
                         {
