@@ -25,6 +25,10 @@ namespace DaltaRen.Tests
         /// an odd reply) and returns true when it did.</summary>
         public Func<HttpContext, bool> Intercept;
 
+        /// <summary>Cuts off unanswered the requests under these paths, as a dropped connection.</summary>
+        public void Drop(params string[] paths) =>
+            Intercept = c => { if (!paths.Any(p => c.Request.Path.StartsWithSegments(p))) return false; c.Abort(); return true; };
+
         public AppSession()
         {
             portal = BeaconPortal.Portal.Build(new[] { "--urls", "http://127.0.0.1:0" });

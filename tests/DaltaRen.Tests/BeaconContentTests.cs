@@ -195,12 +195,7 @@ namespace DaltaRen.Tests
         {
             using var app = new AppSession();
             OpenContentByScan(app, "alan@mail.example", "enigma42");
-            app.Intercept = c =>
-            {
-                if (!c.Request.Path.StartsWithSegments("/api/content") && !c.Request.Path.StartsWithSegments("/api/user/store")) return false;
-                c.Abort();
-                return true;
-            };
+            app.Drop("/api/content", "/api/user/store");
             User.Rate("content_rating", 2);
             foreach (var tap in new[] { "content_button", "content_highlight", "content_like", "submitreview", "see_all_reviews" })
             {

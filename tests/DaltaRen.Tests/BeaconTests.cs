@@ -109,7 +109,7 @@ namespace DaltaRen.Tests
         {
             using var app = new AppSession();
             OpenBeaconScan(app);
-            app.Intercept = c => { if (c.Request.Path.StartsWithSegments("/api/beacons/content/request")) { c.Abort(); return true; } return false; };
+            app.Drop("/api/beacons/content/request");
             Radio.Beacon(Uuid, 100, 1, "D1:2C:3B:4A:55:01", -64, -59, "Lobby");
             app.See("Found 1 beacons.");
             User.Tap("beacon_content_button");

@@ -89,12 +89,7 @@ namespace DaltaRen.Tests
             using var app = new AppSession();
             app.SignIn("alan@mail.example", "enigma42");
             OpenCategories(app);
-            app.Intercept = c =>
-            {
-                if (c.Request.Path != "/api/user/store/content/categories") return false;
-                c.Abort();
-                return true;
-            };
+            app.Drop("/api/user/store/content/categories");
             User.Tap("Content_category_checkbox", 1);
             app.See("Your content interests could not be stored. Please try again");
             User.Button("OK");

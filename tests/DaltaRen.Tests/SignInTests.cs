@@ -69,12 +69,7 @@ namespace DaltaRen.Tests
             Device.Launch();
             User.Type("input_username", "ada@mail.example");
             User.Type("input_password", "secret123");
-            app.Intercept = c =>
-            {
-                if (c.Request.Path != "/api/user/authenticate") return false;
-                c.Abort();
-                return true;
-            };
+            app.Drop("/api/user/authenticate");
             User.Tap("btn_signin");
             app.See("snackbar: Login failed.");
             Assert.True(SpinWait.SpinUntil(() => !app.Screen.Contains("Authenticating"), 5000), app.Screen);

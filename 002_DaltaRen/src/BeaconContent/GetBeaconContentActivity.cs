@@ -259,8 +259,7 @@ namespace DaltaRen.BeaconContent
             {
                 // exception.Response is null when no connection was made at all.
                 RunOnUiThread(() => progressDialog.Dismiss());
-                if (exception.Response != null)
-                using (var stream = new StreamReader(exception.Response.GetResponseStream()))
+                using (var stream = new StreamReader(exception.Response?.GetResponseStream() ?? Stream.Null))
                 {
                     var responseText = stream.ReadToEnd();
                     Console.WriteLine(responseText);
@@ -421,8 +420,7 @@ namespace DaltaRen.BeaconContent
             catch (WebException exception)
             {
                 progressDialog.Dismiss();
-                if (exception.Response != null)
-                using (var stream = new StreamReader(exception.Response.GetResponseStream()))
+                using (var stream = new StreamReader(exception.Response?.GetResponseStream() ?? Stream.Null))
                 {
                     var responseText = stream.ReadToEnd();
                     Console.WriteLine(responseText);
@@ -456,22 +454,16 @@ namespace DaltaRen.BeaconContent
             }
         }
 
-        private void requestfailedstatus()
+        /// <summary>
+        /// Tells the user that a request failed (a dropped connection); the cards' adapter uses it too.
+        /// </summary>
+        public void requestfailedstatus()
         {
-            AlertDialog.Builder builder = new AlertDialog.Builder(this);
-            AlertDialog alert = builder.Create();
+            AlertDialog alert = new AlertDialog.Builder(this).Create();
             alert.SetTitle("Error");
             alert.SetMessage("Something went wrong. Please try again");
             alert.SetIcon(Resource.Drawable.alerticon);
-
-            EventHandler<DialogClickEventArgs> handler = null;
-
-            //ok action
-            handler = (o, args) =>
-            {
-            };
-
-            alert.SetButton((int)DialogButtonType.Positive, "OK", handler);
+            alert.SetButton((int)DialogButtonType.Positive, "OK", (o, args) => { });
             alert.Show();
         }
 
@@ -620,8 +612,7 @@ namespace DaltaRen.BeaconContent
             catch (WebException exception)
             {
                 progressDialog.Dismiss();
-                if (exception.Response != null)
-                using (var stream = new StreamReader(exception.Response.GetResponseStream()))
+                using (var stream = new StreamReader(exception.Response?.GetResponseStream() ?? Stream.Null))
                 {
                     var responseText = stream.ReadToEnd();
                     Console.WriteLine(responseText);
@@ -799,8 +790,7 @@ namespace DaltaRen.BeaconContent
             catch (WebException exception)
             {
                 progressDialog.Dismiss();
-                if (exception.Response != null)
-                using (var stream = new StreamReader(exception.Response.GetResponseStream()))
+                using (var stream = new StreamReader(exception.Response?.GetResponseStream() ?? Stream.Null))
                 {
                     var responseText = stream.ReadToEnd();
                     Console.WriteLine(responseText);

@@ -627,9 +627,8 @@ namespace DaltaRen.BeaconContent
             {
                 string errorText;
                 progressDialog.Dismiss();
-                if (ex.Response == null) { Console.WriteLine(ex); return; }
-                // Gets the Stream used for reading the data.
-                var sr = new StreamReader(ex.Response.GetResponseStream());
+                // Gets the Stream used for reading the data; there is none when no response came.
+                var sr = new StreamReader(ex.Response?.GetResponseStream() ?? Stream.Null);
                 try
                 {
                     errorText = sr.ReadToEnd();
@@ -646,19 +645,7 @@ namespace DaltaRen.BeaconContent
             catch (HttpRequestException hex)
             {
                 progressDialog.Dismiss();
-
-                var builder = new Android.Support.V7.App.AlertDialog.Builder(context);
-
-                Android.Support.V7.App.AlertDialog alert = builder.Create();
-                alert.SetTitle("Error");
-                alert.SetMessage("Something went wrong. Please try again");
-                alert.SetIcon(Resource.Drawable.placeholder);
-                alert.SetButton((int)DialogButtonType.Positive, "OK", (o, args) =>
-                {
-                    alert.Dismiss();
-                });
-                alert.Show();
-
+                (context as GetBeaconContentActivity).requestfailedstatus();
                 System.Console.WriteLine(hex);
             }
             catch (JsonException jex)

@@ -369,15 +369,12 @@ namespace DaltaRen.Beaconscan
             }
             catch (WebException ex)
             {
-                if (ex.Response != null)
+                using (var stream = new StreamReader(ex.Response?.GetResponseStream() ?? Stream.Null))
                 {
-                    using (var stream = new StreamReader(ex.Response.GetResponseStream()))
-                    {
-                        var responseText = stream.ReadToEnd();
-                        Console.WriteLine(responseText);
-                    }
+                    var responseText = stream.ReadToEnd();
+                    Console.WriteLine(responseText);
+                    Console.WriteLine(ex);
                 }
-                Console.WriteLine(ex);
                 this.RunOnUiThread(() => progressDialog.Dismiss());
             }
             catch (Exception ex) when (ex is HttpRequestException || ex is TaskCanceledException)

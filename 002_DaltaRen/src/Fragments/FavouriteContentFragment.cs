@@ -281,8 +281,7 @@ namespace DaltaRen.Fragments
             }
             catch (WebException x)
             {
-                if (x.Response != null)
-                using (System.IO.StreamReader reader = new System.IO.StreamReader(x.Response.GetResponseStream()))
+                using (System.IO.StreamReader reader = new System.IO.StreamReader(x.Response?.GetResponseStream() ?? System.IO.Stream.Null))
                 {
                     string response = reader.ReadToEnd();
                     System.Console.WriteLine(Tag + " Web Exception Response " + response);

@@ -208,8 +208,7 @@ namespace DaltaRen.Fragments
             {
                 // The server's error body is logged along with the exception. Nothing is shown to
                 // the user.
-                if (webex.Response != null)
-                using (var stream = new System.IO.StreamReader(webex.Response.GetResponseStream()))
+                using (var stream = new System.IO.StreamReader(webex.Response?.GetResponseStream() ?? System.IO.Stream.Null))
                 {
                     var responseText = stream.ReadToEnd();
                     System.Console.WriteLine(responseText);

@@ -250,14 +250,11 @@ namespace DaltaRen.StoreDetails
             catch (WebException e)
             {
                 // A WebException may come without a response to read an error body from.
-                if (e.Response != null)
+                using (var stream = new StreamReader(e.Response?.GetResponseStream() ?? Stream.Null))
                 {
-                    using (var stream = new StreamReader(e.Response.GetResponseStream()))
-                    {
-                        string errorResult = stream.ReadToEnd();
-                        Console.WriteLine(errorResult);
-                        Console.WriteLine(e);
-                    }
+                    string errorResult = stream.ReadToEnd();
+                    Console.WriteLine(errorResult);
+                    Console.WriteLine(e);
                 }
                 RunOnUiThread(() => progressDialog.Dismiss());
             }
